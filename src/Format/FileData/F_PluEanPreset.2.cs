@@ -1,0 +1,5 @@
+using EcrDataCtrl.Format.FileDataEnum;
+
+namespace EcrDataCtrl.Format.FileData
+{
+}

@@ -1,0 +1,6 @@
+using System.Xml.Serialization;
+using EcrDataCtrl.Format.FileDataEnum;
+
+namespace EcrDataCtrl.Format.FileData
+{
+}

@@ -1,0 +1,43 @@
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using EcrDataCtrl.Format.FileDataEnum;
+
+namespace EcrDataCtrl.Format.FileData
+{
+	/// <summary>
+	/// Clerk total record; the daily transaction totals are field 8, and the function label is the
+	/// record key.
+	/// </summary>
+	public sealed class R_TotalClerkTransaction : RECORD_BASE
+	{
+		internal F_C_Transaction2 _total_daily;
+
+
+		//////////////////////////////////////////////////////
+		internal override FIELD_InfoTable FieldInfoTable
+		{
+			get { return _field_info_table; }
+		}
+		public L_C_BN2 function_label
+		{
+			get { return this._function_label; }
+		}
+		public F_C_Transaction2 total_daily
+		{
+			get { return this._total_daily; }
+		}
+		//////////////////////////////////////////////////////
+		// members
+		internal L_C_BN2 _function_label = new L_C_BN2("FUNCTION_LABEL");
+		//////////////////////////////////////////////////////
+		internal R_TotalClerkTransaction()
+		{
+		}
+		//////////////////////////////////////////////////////
+		internal static readonly FIELD_InfoTable _field_info_table = new FIELD_InfoTable(new FIELD_Info[] { 
+			   new FIELD_Info(8, "TotalClerk Transaction Daily","_total_daily"),
+		});
+	}
+
+
+}

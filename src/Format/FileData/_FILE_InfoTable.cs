@@ -1,0 +1,111 @@
+using System;
+
+namespace EcrDataCtrl.Format.FileData
+{
+	class FILE_Info
+	{
+		public readonly byte FileNo;
+		public readonly string FileName;
+		public readonly Type RecordClass;
+		public readonly FIELD_InfoTable FieldInfoTable;
+
+		public FILE_Info(byte file_no, string file_name, Type record_class, FIELD_InfoTable field_info)
+		{
+			FileNo = file_no;
+			FileName = file_name;
+			RecordClass = record_class;
+			FieldInfoTable = field_info;
+		}
+	}
+
+	static class FILE_InfoTable
+	{
+		/// <summary>
+		/// Maps each ECR file number to its display name, record class and field table; lookups
+		/// scan this list in order.
+		/// </summary>
+		static readonly FILE_Info[] table = 
+		{
+			new FILE_Info(01, "Department", typeof(R_Depatment), R_Depatment._field_info_table),
+			new FILE_Info(17, "PLU", typeof(R_PluEan), R_PluEan._field_info_table),
+			new FILE_Info(49, "Transaction", typeof(R_Transaction), R_Transaction._field_info_table),
+			new FILE_Info(52, "PLU/UPC PGM PICKUP", typeof(R_PluEanPgmPickup), R_PluEanPgmPickup._field_info_table),
+			new FILE_Info(54, "PLU/UPC X/Z PICKUP", typeof(R_PluEanXZPickup), R_PluEanXZPickup._field_info_table),
+			new FILE_Info(81, "Clerk Preset", typeof(R_ClerkPreset), R_ClerkPreset._field_info_table),
+			new FILE_Info(82, "Clerk Transaction", typeof(R_ClerkTransaction), R_ClerkTransaction._field_info_table),
+			new FILE_Info(97, "Hourly", typeof(R_Hourly), R_Hourly._field_info_table),
+			new FILE_Info(145, "GLU", typeof(R_Glu), R_Glu._field_info_table),
+			new FILE_Info(153, "E.Bill Text", typeof(R_EBillText), R_EBillText._field_info_table),
+			new FILE_Info(160, "EJ", typeof(R_Ej), R_Ej._field_info_table),
+			new FILE_Info(161, "Logo Text", typeof(R_LogoText), R_LogoText._field_info_table),
+			new FILE_Info(162, "Function Text", typeof(R_FunctionText), R_FunctionText._field_info_table),
+			new FILE_Info(166, "Currency Descriptor Text", typeof(R_CurrencyDescriptorText), R_CurrencyDescriptorText._field_info_table),
+			new FILE_Info(175, "Sprt Text", typeof(R_SprtText), R_SprtText._field_info_table),
+			new FILE_Info(181, "Auto Key Table", typeof(R_AutoKeyTable), R_AutoKeyTable._field_info_table),
+		};
+
+		public static bool IsValidFileNo(byte file_no)
+		{
+			foreach (var info in table)
+			{
+				if (info.FileNo == file_no)
+				{
+					return true;
+				}
+			}
+
+			return false;
+		}
+
+		/// <summary>
+		/// An unknown file number gives false without checking the field.
+		/// </summary>
+		public static bool IsValidFieldNo(byte file_no, byte field_no)
+		{
+			foreach (var info in table)
+			{
+				if (info.FileNo == file_no)
+				{
+					return info.FieldInfoTable.IsValidFieldNo(field_no);
+				}
+			}
+
+			return false;
+		}
+
+		public static RECORD_BASE CreateRecord(byte file_no)
+		{
+			foreach (var info in table)
+			{
+				if (info.FileNo == file_no)
+				{
+					// Records are built through a non-public parameterless instance constructor; a
+					// record class without one would make constructor null and Invoke throw.
+					var constructor = info.RecordClass.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+						null,
+						Type.EmptyTypes,
+						null);
+					var record = (RECORD_BASE)constructor.Invoke(new object[] { });
+					return record;
+				}
+			}
+
+			// Returns null for a file number missing from the table.
+			return null;
+		}
+
+        public static string GetFileName(byte file_no)
+        {
+            foreach (var info in table)
+            {
+                if (info.FileNo == file_no)
+                {
+                    return info.FileName;
+                }
+            }
+
+            // Returns an empty string for an unknown file number.
+            return string.Empty;
+        }
+	}
+}
