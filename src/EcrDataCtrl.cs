@@ -773,7 +773,7 @@ namespace EcrDataCtrl
             Job.JobResult.Result res = jobExec(out lJobResult);
 
             EcrError commError, postError;
-            if (res == Job.JobResult.Result.SUCCESS)
+            if (res == Job.JobResult.Result.resultNormal)
             {
                 ecrRes.setSuccess();
             }

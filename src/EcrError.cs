@@ -35,6 +35,36 @@ namespace EcrDataCtrl
             other
         }
 
+        /// <summary>
+        /// 変換エラーコード (convert dictionary)
+        /// </summary>
+        internal static class ErrCode
+        {
+            internal const int convert_XDocument_Load_Exception = 100;
+            internal const int convert_xDoc_Save_Exception = 101;
+            internal const int convert_XDocument_Xml_ignore = 102;
+            internal const int conv_FileDataMgr_XmlToAppFile_EcrFormatException = 200;
+            internal const int conv_xmlfileToApplicationFile_appFile_null = 200;
+            internal const int conv_xmlfileToApplicationFile_EcrFormatException = 200;
+            internal const int conv_TableDataMgr_ConvXmlToApp_EcrFormatException = 201;
+            internal const int conv_xmlfileToApplicationTable_appTable_null = 201;
+            internal const int conv_xmlfileToApplicationTable_EcrFormatException = 201;
+            internal const int convert_FileDataMgr_AppFileToXml_EcrFormatException = 202;
+            internal const int convert_TableDataMgr_ConvAppToXml_EcrFormatException = 203;
+            internal const int convert_tempFileIF_AppFileToComm_EcrFormatException = 300;
+            internal const int convert_temptableIF_AppFileToComm_EcrFormatException = 301;
+            internal const int conv_FileDataMgr_CommToAppFile_EcrFormatException = 302;
+            internal const int conv_TableDataMgr_ConvCommToApp_EcrFormatException = 303;
+            internal const int convert_FileIF_writeByteToFile_IOException = 400;
+            internal const int convert_FileIF_writeTableByteToFile_IOException = 401;
+            internal const int FileIF_Create_Fds_EcrFormatException = 402;
+            internal const int conv_Dat_Create_EcrFormatException = 403;
+            internal const int conv_Dat_Exception = 403;
+            internal const int FileIF_readFileToByte_byteFds_null = 404;
+            internal const int FileIF_readFileToByte_byteDat_null = 405;
+            internal const int ConvFormatUtil_datfileToApplicationFile_Exception = 500;
+        }
+
         // エラー辞書
         private static Dictionary<int, String> _errorCommDictionary;
         private static Dictionary<int, String> _errorConvertDictionary;

@@ -147,7 +147,7 @@ namespace EcrDataCtrl.Communication
                     ELMid.SetParam(ELMidParam.SET_RCV_TIMEOUT, 10000);
                     ELMid.SetParam(ELMidParam.SET_DAT_TIMEOUT, 10000);
 
-                    if (elmidResult == ELMidResult.ELMID_NORMAL)
+                    if (elmidResult == ELMidResult.NORMAL)
                     {
                         // ELMID初期化完了
                         commState = CommState.state_init;
@@ -223,7 +223,7 @@ namespace EcrDataCtrl.Communication
                             // 外部装置対ELMID通信パス自動設定
                             elmidResult = ELMid.OpenUsb(device);
 
-                            if (elmidResult == ELMidResult.ELMID_NORMAL)
+                            if (elmidResult == ELMidResult.NORMAL)
                             {
                                 // 完了ステータスへ変更
                                 commState = CommState.state_open;
@@ -267,7 +267,7 @@ namespace EcrDataCtrl.Communication
                             // ELMidBaudrate and ELMidDuplex, for example rate_57600 = 57600 and
                             // duplex_half = 0.
                             elmidResult = ELMid.Open(terminalNo, portNo, (ELMidBaudrate)baudrate, (ELMidDuplex)duplex);
-                            if (elmidResult == ELMidResult.ELMID_NORMAL)
+                            if (elmidResult == ELMidResult.NORMAL)
                             {
                                 // 完了ステータスへ変更
                                 commState = CommState.state_open;
@@ -391,7 +391,7 @@ namespace EcrDataCtrl.Communication
                                 }
 
 
-                                if (elmidTranslatResult == ELMidResult.ELMID_NORMAL)
+                                if (elmidTranslatResult == ELMidResult.NORMAL)
                                 {
                                     outputFormMessage(RemoteCommTextCode.ELMid_Translate_Normal);
                                     

@@ -191,6 +191,72 @@ namespace EcrDataCtrl.Format
 		internal override int Size { get { return 5; } }
 	}
 
+	public class ECR_P6 : EcrTypeBase<ulong>
+	{
+		public static ulong MaxValue { get { return 999999999999; } }
+		public static ulong MinValue { get { return 0; } }
+
+		public override ulong Value
+		{
+			get { return _Value; }
+			set
+			{
+				if (value < MinValue || MaxValue < value)
+				{
+					throw new OverflowException();
+				}
+				_Value = value;
+			}
+		}
+
+		internal override void setBinary(byte[] data)
+		{
+			if (data.Length != 6)
+			{
+				throw new EcrFormatException(EcrFormatExceptionType.type_p, string.Format("Binary Size is wrong. define=[{0}] size=[{1}]", 6, data.Length));
+			}
+			Value = ParserEcrBCD.ToUInt64(data);
+		}
+		internal override byte[] getBinary()
+		{
+			return ParserEcrBCD.ToBytesP(6, _Value);
+		}
+		internal override int Size { get { return 6; } }
+	}
+
+	public class ECR_P7 : EcrTypeBase<ulong>
+	{
+		public static ulong MaxValue { get { return 99999999999999; } }
+		public static ulong MinValue { get { return 0; } }
+
+		public override ulong Value
+		{
+			get { return _Value; }
+			set
+			{
+				if (value < MinValue || MaxValue < value)
+				{
+					throw new OverflowException();
+				}
+				_Value = value;
+			}
+		}
+
+		internal override void setBinary(byte[] data)
+		{
+			if (data.Length != 7)
+			{
+				throw new EcrFormatException(EcrFormatExceptionType.type_p, string.Format("Binary Size is wrong. define=[{0}] size=[{1}]", 7, data.Length));
+			}
+			Value = ParserEcrBCD.ToUInt64(data);
+		}
+		internal override byte[] getBinary()
+		{
+			return ParserEcrBCD.ToBytesP(7, _Value);
+		}
+		internal override int Size { get { return 7; } }
+	}
+
 	public class ECR_P8 : EcrTypeBase<ulong>
 	{
 		/// <summary>
@@ -353,5 +419,116 @@ namespace EcrDataCtrl.Format
 		}
 	}
 
+	public class V_C_P1 : ECR_P1, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = byte.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P2 : ECR_P2, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = ushort.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P3 : ECR_P3, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = uint.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P4 : ECR_P4, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = uint.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P5 : ECR_P5, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = ulong.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P6 : ECR_P6, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = ulong.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P7 : ECR_P7, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = ulong.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
+
+	public class V_C_P8 : ECR_P8, IValueClass, IXmlSerializable
+	{
+		public XmlSchema GetSchema() { return (null); }
+		public void ReadXml(XmlReader reader)
+		{
+			this.Value = ulong.Parse(reader.ReadString());
+			reader.Read();
+		}
+		public void WriteXml(XmlWriter writer)
+		{
+			writer.WriteString(this.Value.ToString());
+		}
+	}
 
 }

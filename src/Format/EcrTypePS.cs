@@ -257,6 +257,27 @@ namespace EcrDataCtrl.Format
 
         internal override int Size { get { return 7; } }
     }
+    public class V_C_PS7 : ECR_PS7, IValueClass, IXmlSerializable
+    {
+        public System.Xml.Schema.XmlSchema GetSchema()
+        {
+            return null;
+        }
 
-    
+        public void ReadXml(System.Xml.XmlReader reader)
+        {
+            OverFlow = (PS_OF)Enum.Parse(typeof(PS_OF), reader.GetAttribute("overflow"));
+
+            Value = long.Parse(reader.ReadString());
+
+            reader.Read();
+        }
+
+        public void WriteXml(System.Xml.XmlWriter writer)
+        {
+            writer.WriteAttributeString("overflow", OverFlow.ToString());
+
+            writer.WriteString(Value.ToString());
+        }
+    }
 }

@@ -70,8 +70,8 @@ namespace EcrDataCtrl.Format
 			byte flag = (byte)(bcd_code[bcd_code.Length - 1] & 0x0F);
 			switch (flag)
 			{
-				case EcrDataCtrl.Format.DEF_ECR.PS_PLUS_OF:
-				case EcrDataCtrl.Format.DEF_ECR.PS_MINUS_OF:
+				case DEF_ECR.PS_PLUS_OF:
+				case DEF_ECR.PS_MINUS_OF:
 					return (PS_OF.yes);
 				default:
 					return (PS_OF.no);
@@ -102,12 +102,12 @@ namespace EcrDataCtrl.Format
             flag = (byte)(bcd_code[bcd_code.Length - 1] & 0x0F);
             switch (flag)
             {
-                case EcrDataCtrl.Format.DEF_ECR.PS_PLUS:
-                case EcrDataCtrl.Format.DEF_ECR.PS_PLUS_OF:
+                case DEF_ECR.PS_PLUS:
+                case DEF_ECR.PS_PLUS_OF:
                     is_minus = false;
                     break;
-                case EcrDataCtrl.Format.DEF_ECR.PS_MINUS:
-                case EcrDataCtrl.Format.DEF_ECR.PS_MINUS_OF:
+                case DEF_ECR.PS_MINUS:
+                case DEF_ECR.PS_MINUS_OF:
                     is_minus = true;
                     break;
                 default:
@@ -218,10 +218,10 @@ namespace EcrDataCtrl.Format
 				switch (overflow)
 				{
 					case (PS_OF.yes):
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_PLUS_OF;
+						result[size - 1] |= DEF_ECR.PS_PLUS_OF;
 						break;
 					default:
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_PLUS;
+						result[size - 1] |= DEF_ECR.PS_PLUS;
 						break;
 				}
 			}
@@ -230,10 +230,10 @@ namespace EcrDataCtrl.Format
 				switch (overflow)
 				{
 					case (PS_OF.yes):
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS_OF;
+						result[size - 1] |= DEF_ECR.PS_MINUS_OF;
 						break;
 					default:
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS;
+						result[size - 1] |= DEF_ECR.PS_MINUS;
 						break;
 				}
 			}
@@ -273,7 +273,7 @@ namespace EcrDataCtrl.Format
 
             if (isMinus)
             {
-                result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS;
+                result[size - 1] |= DEF_ECR.PS_MINUS;
             }
             return (result);
         }
@@ -316,10 +316,10 @@ namespace EcrDataCtrl.Format
 				switch (overflow)
 				{
 					case (PS_OF.yes):
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_PLUS_OF;
+						result[size - 1] |= DEF_ECR.PS_PLUS_OF;
 						break;
 					default:
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_PLUS;
+						result[size - 1] |= DEF_ECR.PS_PLUS;
 						break;
 				}
 			}
@@ -328,10 +328,10 @@ namespace EcrDataCtrl.Format
 				switch (overflow)
 				{
 					case (PS_OF.yes):
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS_OF;
+						result[size - 1] |= DEF_ECR.PS_MINUS_OF;
 						break;
 					default:
-						result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS;
+						result[size - 1] |= DEF_ECR.PS_MINUS;
 						break;
 				}
 			}
@@ -373,7 +373,7 @@ namespace EcrDataCtrl.Format
 
 			if (isMinus)
 			{
-				result[size - 1] |= EcrDataCtrl.Format.DEF_ECR.PS_MINUS;
+				result[size - 1] |= DEF_ECR.PS_MINUS;
 			}
 			return (result);
 		}
@@ -425,7 +425,7 @@ namespace EcrDataCtrl.Format
 				strvalue += bcd_code[i].ToString("X2");
 			}
 
-			if (!NPosCore.Tools.TextAnalyzer.IsNumberFFString(strvalue))
+			if (!TextAnalyzer.IsNumberFFString(strvalue))
 			{
 				throw(new EcrFormatException(EcrFormatExceptionType.type_p, "BCD Binary is Invalid."));
 			}

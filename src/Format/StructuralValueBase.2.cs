@@ -269,9 +269,9 @@ namespace EcrDataCtrl.Format
     [XmlInclude(typeof(V_C_X<SIZE_199>))]
     [XmlInclude(typeof(V_C_X<SIZE_200>))]
     [XmlInclude(typeof(V_C_ARRAY_B2<SIZE_4>))]
-    [XmlInclude(typeof(V_C_enum<EcrDataCtrl.Format.TableDataEnum.TaxType>))]
-    [XmlInclude(typeof(V_C_enum<EcrDataCtrl.Format.TableDataEnum.TaxSign>))]
-    public abstract class StructuralValueBase : EcrBinaryIO
+    [XmlInclude(typeof(V_C_enum<TableDataEnum.TaxType>))]
+    [XmlInclude(typeof(V_C_enum<TableDataEnum.TaxSign>))]
+    public abstract partial class StructuralValueBase : EcrBinaryIO
     {
     }
 

@@ -1,10 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
-using EcrDataCtrl.Cres;
 
 namespace EcrDataCtrl.Format
 {
-    public abstract class StructuralValueBase : EcrBinaryIO, IValueClass
+    public abstract partial class StructuralValueBase : EcrBinaryIO, IValueClass
     {
         protected abstract Type StructType { get; }
 

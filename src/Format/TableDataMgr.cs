@@ -4,7 +4,7 @@ namespace EcrDataCtrl.Format {
 	using System.Dynamic;
 	using System.Linq;
 	using System.Xml.Linq;
-	using EcrDataCtrl.Format.TableData;
+	using global::EcrDataCtrl.Format.TableData;
 
 	/// <summary>
 	/// TABLEデータのファイル表現クラス

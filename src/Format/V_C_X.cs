@@ -8,7 +8,7 @@ namespace EcrDataCtrl.Format
     /// ValueClass DataType(&quot;X&quot;型の文字列用)
     /// </summary>
     /// <typeparam name="T">サイズ指定クラス</typeparam>
-    public class V_C_X<T> : ECR_X<T>, IValueClass where T : ECR_TYPE_SIZE, new()
+    public class V_C_X<T> : ECR_X<T>, IValueClass, IXmlSerializable where T : ECR_TYPE_SIZE, new()
     {
         /// <summary>
         /// スキーマの指定(リフレクションしていないのでスキーマは出力されない)

@@ -3,7 +3,6 @@ namespace EcrDataCtrl.Job {
 	using System.Linq;
 	using System.Text;
 
-	using EcrDataCtrl.Format;
 
 	/// <summary>
 	/// Base for register jobs: a subclass sets jobNo, optional auxiliary code and up to paramMax

@@ -734,7 +734,7 @@ namespace EcrDataCtrl.Job
 
             // This creates the ".fds" from the received ".dat" and returns the parsed file. The
             // XML is built from that result, and only if this step succeeded.
-            _file = EcrDataCtrl.Format.ConvFormatUtil.datfileToApplicationFile(ioFileFullPathWithoutExt, ref ecrError); // --> .dat ==> .fds make
+            _file = ConvFormatUtil.datfileToApplicationFile(ioFileFullPathWithoutExt, ref ecrError); // --> .dat ==> .fds make
             if (ecrError.isSuccess()) {
                 // Files 0x01, 0x11 and 0x51 use the second XML writer, unless the process name
                 // starts with "COMMTEST", case-insensitive.
@@ -743,15 +743,15 @@ namespace EcrDataCtrl.Job
                 case 0x11:
                 case 0x51:
                     if (m_name.ToUpper().StartsWith("COMMTEST")) {
-                        EcrDataCtrl.Format.ConvFormatUtil.applicationFileToXmlSave(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
+                        ConvFormatUtil.applicationFileToXmlSave(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
                     } else {
-                        EcrDataCtrl.Format.ConvFormatUtil.applicationFileToXmlSave2(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
+                        ConvFormatUtil.applicationFileToXmlSave2(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
                     }
                     break;
                 default:
                     // Every other file number uses the first XML writer, whatever the process
                     // name.
-                    EcrDataCtrl.Format.ConvFormatUtil.applicationFileToXmlSave(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
+                    ConvFormatUtil.applicationFileToXmlSave(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
                     break;
                 }
             }

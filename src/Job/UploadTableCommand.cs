@@ -171,7 +171,7 @@ namespace EcrDataCtrl.Job
             string temp = Path.Combine(path, filename);
             String xml = temp + ".xml";
 
-            EcrDataCtrl.Format.TABLE table;
+            Format.TABLE table;
             EcrError err = new EcrError();
 
             // テーブル変換（DAT）

@@ -24,7 +24,7 @@ namespace EcrDataCtrl.Format.FileData
             //<ARRAY id = INDIVIDUAL_TRIP>
             /// <summary>10 : 割引 10%A～J / 10% DISCOUNT'A' ~ 'J'</summary>
             [Serializable()]
-            public class trip_ind : V_C_ARRAY_B<V_C_P1, byte, AryMemberCount.SIZE_10>
+            public class trip_ind : V_C_ARRAY_B<V_C_P1, byte, SIZE_10>
             {
             }
 
@@ -56,7 +56,7 @@ namespace EcrDataCtrl.Format.FileData
                 public byte[] global;
                 /// <summary>
                 /// Ten bytes, one per entry of the individual array; keep this in step with
-                /// ArrayValueLen(10) and AryMemberCount.SIZE_10.
+                /// ArrayValueLen(10) and SIZE_10.
                 /// </summary>
                 [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(10))]
                 public byte[] individual;
@@ -261,10 +261,10 @@ namespace EcrDataCtrl.Format.FileData
     //
     /// <summary>Index Name 1～2バイト/Stored Value Name 1～2バイト</summary>
     [Serializable()]
-    public class L_C_BN11 : L_C_BN<AryMemberCount.SIZE_11>
+    public class L_C_BN11 : L_C_BN<SIZE_11>
     {
         /// <summary>
-        /// Label backed by an 11-byte array, taken from AryMemberCount.SIZE_11.
+        /// Label backed by an 11-byte array, taken from SIZE_11.
         /// </summary>
         internal L_C_BN11(string label_name) : base(label_name)
         {
@@ -277,10 +277,10 @@ namespace EcrDataCtrl.Format.FileData
     //
     /// <summary>獲得項目の表示、SVFDEBHX用 : 獲得項目の表示2～6文字切り捨て</summary>
     [Serializable()]
-    public class L_C_BN5 : L_C_BN<AryMemberCount.SIZE_5>
+    public class L_C_BN5 : L_C_BN<SIZE_5>
     {
         /// <summary>
-        /// Label backed by a 5-byte array, taken from AryMemberCount.SIZE_5.
+        /// Label backed by a 5-byte array, taken from SIZE_5.
         /// </summary>
         internal L_C_BN5(string label_name) : base(label_name)
         {

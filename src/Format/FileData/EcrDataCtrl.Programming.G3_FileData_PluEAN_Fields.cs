@@ -81,7 +81,7 @@ namespace EcrDataCtrl.Format.FileData
         //MEMBERS - FIELD
         //
         [XmlElement(ElementName = "DUMMY")]
-        public V_C_BN<AryMemberCount.SIZE_5> Dummy;
+        public V_C_BN<SIZE_5> Dummy;
 
         /// <summary>
         /// One 5-byte dummy value that keeps this field's size in the record.

@@ -20,7 +20,7 @@ namespace EcrDataCtrl.Format.FileData
 
     internal class FIELD_InfoTable
     {
-        internal FIELD_InfoTable(FIELD_Info[] info_ary)
+        internal FIELD_InfoTable(params FIELD_Info[] info_ary)
         {
             _info_ary = info_ary;
         }

@@ -3,7 +3,6 @@ namespace EcrDataCtrl.Format.FileData
     using System;
     using System.Xml.Serialization;
 
-    using EcrDataCtrl.Format.FileData;
 
     /// <summary>
     /// 16-character text field under element FIELD4. Its binary layout comes from S_PluEanText_2.

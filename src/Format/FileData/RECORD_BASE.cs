@@ -5,7 +5,6 @@ namespace EcrDataCtrl.Format.FileData {
 	using System.Reflection;
 	using System.Xml.Linq;
 
-	using EcrDataCtrl.Format.TableData;
 
 	/// <summary>
 	/// Base for file records. A subclass holds one non-public LABEL_BASE member and FIELD_BASE

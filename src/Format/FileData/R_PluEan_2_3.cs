@@ -133,7 +133,7 @@ namespace EcrDataCtrl.Format.FileData
 				XAttribute plucode_attr = new XAttribute(RECORD_ATTR,
 					record_node.Element("TYPE").Value.PadRight(2, '0')
 				  + record_node.Attribute(RECORD_ATTR).Value.PadLeft(14, '0'));
-				plu_code.DeserializeXml(plucode_attr);
+				plu_code.DeserializeXml(new XAttribute[] { plucode_attr });
 			}
 			catch (EcrFormatException ex)
 			{

@@ -23,25 +23,25 @@ namespace EcrDataCtrl.Format.TableData
         public V_C_enum<PrintNumber> printer_no;
         /// <summary>2 : 通信CH N = リモート / CHANNEL N = REM</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "CHANNEL")]
-        public V_C_BN<AryMemberCount.SIZE_1> channel;
+        public V_C_BN<SIZE_1> channel;
         /// <summary>2 : オートカッター ON：カット OFF:未 / AUTO CUTTER ON: ENABLE OFF: DISABLE</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "AUTO_CUTTER")]
         public V_C_enum<AnswerYn> auto_cutter;
         /// <summary>10 : プリンタ番号(下記) 通信CH0～49(50～255) / DEVICE 0～49 50～255</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "DEVICE_NO")]
-        public V_C_BN<AryMemberCount.SIZE_1> device_no;
+        public V_C_BN<SIZE_1> device_no;
         /// <summary>30 : レシート形式(VRT)使用</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "RECEIPT_TYPE")]
         public V_C_enum<ReciptType> receipt_type;
         /// <summary>30 : セカンドKPプリンタ 1～4 - 0:未 / SECOND KP PRINTER 1～4 - 0:NONE</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "SECOND_KP_NO")]
-        public V_C_BN<AryMemberCount.SIZE_1> second_kp_no;
+        public V_C_BN<SIZE_1> second_kp_no;
         /// <summary>30 : 事前印字行 1～3行 - 0:未</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "KP_INITIAL_FEED")]
-        public V_C_BN<AryMemberCount.SIZE_1> kp_initial_feed;
+        public V_C_BN<SIZE_1> kp_initial_feed;
         /// <summary>30 : KPプリンタ名称(MAX:12文字)</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "KP_NAME")]
-        public V_C_X<AryMemberCount.SIZE_12> kp_name;
+        public V_C_X<SIZE_12> kp_name;
         /// <summary>30 : カット有効 YES,NO</summary>
         [System.Xml.Serialization.XmlElement(ElementName = "KP_PARTIAL_CUT")]
         public V_C_enum<AnswerNy> kp_partial_cut;

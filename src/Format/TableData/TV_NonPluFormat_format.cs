@@ -4,7 +4,7 @@ using System.Xml.Linq;
 
 namespace EcrDataCtrl.Format.TableData
 {
-  using EcrDataCtrl.Format.TableDataEnum;
+  using global::EcrDataCtrl.Format.TableDataEnum;
 
   public class TV_NonPluFormat_format : V_C_ARRAY_B<SIZE_12>
   {

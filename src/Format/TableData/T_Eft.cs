@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using EcrDataCtrl.Format.TableDataType;
 
 namespace EcrDataCtrl.Format.TableData
 {

@@ -1,0 +1,9 @@
+namespace EcrDataCtrl.Format
+{
+    /// <summary>
+    /// One field of a record.
+    /// </summary>
+    public interface IFIELD
+    {
+    }
+}
