@@ -9,7 +9,7 @@ namespace EcrDataCtrl.Format
   /// ECR 列挙型の親クラス
   /// </summary>
   /// <typeparam name="T">列挙型</typeparam>
-  public abstract class V_C_ENUM_BASE<T> : EcrBinaryIO, IValueClass
+  public abstract class V_C_ENUM_BASE<T> : EcrBinaryIO, IValueClass, IXmlSerializable
   {
     /// <summary>
     /// 内部値(Enum)
