@@ -403,12 +403,13 @@ namespace EcrDataCtrl
                 // The converted result is read from the same path with an .xml extension, e.g.
                 // "ecr_upload_12.xml".
                 string fileXmlPath = System.IO.Path.ChangeExtension(fileFullPath, "xml");
-                // Files 0x01 and 0x11 go through the converter that takes the file number; all
-                // other files use the generic converter.
+                // Files 0x01, 0x11 and 0x51 go through the converter that takes the file number;
+                // all other files use the generic converter.
                 switch (file_no)
                 {
                     case 0x01:
                     case 0x11:
+                    case 0x51:
                         appFile = ConvFormatUtil.xmlfileToApplicationFile2(file_no, fileXmlPath, ref convertRes);
                         break;
 

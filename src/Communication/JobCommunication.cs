@@ -830,9 +830,9 @@ namespace EcrDataCtrl.Communication
             // FormがCloseするまでブロックされる(return)
             using (Form f = _form)
             {
-                // スレッドを起動する
+                // スレッドを起動する: once the dialog is shown, so that its notices reach a modal form
                 threadTranslate = new Thread(new ThreadStart(TranslateThread));
-                threadTranslate.Start();
+                _form.Shown += delegate { threadTranslate.Start(); };
                 ret = _form.ShowDialog();
 
                 // フォーム側で、強制終了が指定された
