@@ -656,7 +656,7 @@ namespace EcrDataCtrl.SDCard
                         // after the full path and not after fdsFileName. The ".fds" and ".sda"
                         // existence checks above use the same base, so all the names stay
                         // consistent.
-                        datReadFilePath = Path.Combine(fdsDir, datFilePath);
+                        datReadFilePath = datFilePath;
                         if (blockNo == 1)
                         {
                             datReadFilePath += ".sda";
@@ -856,7 +856,7 @@ namespace EcrDataCtrl.SDCard
                 {
                     // The ".sda" name is built the same way as in importFile, with the full
                     // datFilePath as the base.
-                    datReadFilePath = Path.Combine(fdsDir, datFilePath);
+                    datReadFilePath = datFilePath;
                     datReadFilePath += ".sda";
 
                     // If the ".sda" file is missing, dat stays null and a CommData holding a null
