@@ -19,12 +19,60 @@ namespace EcrDataCtrl
     public sealed class Logger : IDisposable
     {
         static bool _init;
+        static TraceListener _listener;
 
+        /// <summary>
+        /// Sends the trace to the file logName in logDir (made when missing). A file past fileSize
+        /// bytes becomes logName.1 (the older ones move up one), keeping at most backupNum of them.
+        /// </summary>
         public static bool Configure(int fileSize, int backupNum, String logDir, String logName)
         {
-            // Only reports the current state. Nothing shown here sets _init, so with this code
-            // WriteDebug returns at once.
+            Directory.CreateDirectory(logDir);
+            if (_listener != null) { Trace.Listeners.Remove(_listener); }
+            _listener = new RollingFileListener(Path.Combine(logDir, logName), fileSize, backupNum);
+            Trace.Listeners.Add(_listener);
+            _init = true;
             return _init;
+        }
+
+        private sealed class RollingFileListener : TraceListener
+        {
+            private readonly String _path;
+            private readonly long _fileSize;
+            private readonly int _backupNum;
+
+            public RollingFileListener(String path, long fileSize, int backupNum)
+            {
+                _path = path;
+                _fileSize = fileSize;
+                _backupNum = backupNum;
+            }
+
+            public override void Write(String message)
+            {
+                lock (this)
+                {
+                    if (File.Exists(_path) && new FileInfo(_path).Length > _fileSize) { roll(); }
+                    File.AppendAllText(_path, message, Encoding.UTF8);
+                }
+            }
+
+            public override void WriteLine(String message)
+            {
+                Write(message + Environment.NewLine);
+            }
+
+            private void roll()
+            {
+                for (int i = _backupNum; i >= 1; i--)
+                {
+                    String to = _path + "." + i;
+                    String from = (i == 1 ? _path : _path + "." + (i - 1));
+                    if (File.Exists(to)) { File.Delete(to); }
+                    if (File.Exists(from)) { File.Move(from, to); }
+                }
+                if (File.Exists(_path)) { File.Delete(_path); }
+            }
         }
 
 
@@ -58,9 +106,7 @@ namespace EcrDataCtrl
 
         private static void OutDebug(String message)
         {
-            // The message is joined into the format string, so any braces inside it are read as
-            // placeholders and can make string.Format throw.
-            System.Diagnostics.Trace.WriteLine(string.Format("{0} : " + message, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
+            System.Diagnostics.Trace.WriteLine(string.Format("{0} : {1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), message));
             // Flushes after every line so that trace output survives a crash.
             System.Diagnostics.Trace.Flush();
         }
