@@ -50,11 +50,8 @@ namespace EcrDataCtrl
 
             public override void Write(String message)
             {
-                lock (this)
-                {
-                    if (File.Exists(_path) && new FileInfo(_path).Length > _fileSize) { roll(); }
-                    File.AppendAllText(_path, message, Encoding.UTF8);
-                }
+                if (File.Exists(_path) && new FileInfo(_path).Length > _fileSize) { roll(); }
+                File.AppendAllText(_path, message, Encoding.UTF8);
             }
 
             public override void WriteLine(String message)
