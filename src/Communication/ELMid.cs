@@ -243,11 +243,13 @@ namespace EcrDataCtrl.Communication
             try
             {
                 // A failed call returns 0, which callers cannot tell apart from a real parameter
-                // value of 0.
+                // value of 0; the log keeps the cause.
                 return EL_IF_GetParam((Int32)index);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                string log = string.Format("EL_IF_GetParam Exception:{0}", e.ToString());
+                Logger.WriteDebug(log);
                 return 0;
             }
         }

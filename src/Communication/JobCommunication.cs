@@ -716,9 +716,16 @@ namespace EcrDataCtrl.Communication
                         Logger.WriteDebug(logMessage);
 
                         // If the finished notice cannot be delivered, a Close is attempted instead
-                        // so that ShowDialog returns and Join does not block forever. A second
-                        // exception here is not caught.
-                        _form.Invoke(new NotifyDelegate(_form.Close));
+                        // so that ShowDialog returns and Join does not block forever. Once the
+                        // form is gone that fails too; it is logged, not left to end the process.
+                        try
+                        {
+                            _form.Invoke(new NotifyDelegate(_form.Close));
+                        }
+                        catch (System.Exception closeEx)
+                        {
+                            Logger.WriteDebug(string.Format("finally Close: {0}", closeEx.ToString()));
+                        }
                     }
 
 
@@ -773,7 +780,14 @@ namespace EcrDataCtrl.Communication
                     string logMessage = string.Format("finally Try: {0}", ex.ToString());
                     Logger.WriteDebug(logMessage);
 
-                    _form.Invoke(new NotifyDelegate(_form.Close));
+                    try
+                    {
+                        _form.Invoke(new NotifyDelegate(_form.Close));
+                    }
+                    catch (System.Exception closeEx)
+                    {
+                        Logger.WriteDebug(string.Format("finally Close: {0}", closeEx.ToString()));
+                    }
                 }
             }
         }
