@@ -767,6 +767,9 @@ namespace EcrDataCtrl
             if (!createJob(command, file_path, 0))
             {
                 ecrRes.setError(EcrError.ErrorSource.other, 200);
+                AllowSuspend();
+                _communicationJobExecuteForPCLink = false;
+                return ecrRes;
             }
 
             // ジョブ実行

@@ -96,11 +96,21 @@ namespace EcrDataCtrl.Job
             EcrError result = new EcrError();
 
             // I/O-FileName
-            string directory = System.IO.Path.GetDirectoryName(ioFileFullPath);
-            string file = System.IO.Path.GetFileNameWithoutExtension(ioFileFullPath);
-            string allPath = System.IO.Path.Combine(directory, file);
             string IOFileName = ioFileFullPath;
-            string commData = allPath + ".fds";
+            string commData;
+            try
+            {
+                string directory = System.IO.Path.GetDirectoryName(ioFileFullPath);
+                string file = System.IO.Path.GetFileNameWithoutExtension(ioFileFullPath);
+                string allPath = System.IO.Path.Combine(directory, file);
+                commData = allPath + ".fds";
+            }
+            catch (System.Exception ex)
+            {
+                // No usable I/O path (e.g. none set): the job fails before anything is sent.
+                result.setError(EcrError.ErrorSource.other, 301, "prevTranslateProc:Exception:" + ex.ToString());
+                return result;
+            }
 
             // 不要なファイルを削除
             try
@@ -184,7 +194,7 @@ namespace EcrDataCtrl.Job
                     string message = string.Format("Exception:IOFileName={0}", IOFileName);
                     message += System.Environment.NewLine;
                     message += ex.ToString();
-                    result.setError(EcrError.ErrorSource.other, 301);
+                    result.setError(EcrError.ErrorSource.other, 301, message);
                 }
             }
             else

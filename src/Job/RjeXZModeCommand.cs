@@ -230,8 +230,9 @@ namespace EcrDataCtrl.Job
 
             string wk = "";
 
-            this._range[0] = start;
-            this._range[1] = end;
+            // A null end is kept as an empty string, as the constructor sets it.
+            this._range[0] = start ?? "";
+            this._range[1] = end ?? "";
 
             // With both ends empty, parameter 2 is set to an empty string rather than a lone
             // separator.

@@ -83,7 +83,7 @@ namespace EcrDataCtrl.Job
                     string argString = string.Format("Exception:IOFileName={0}", file_name);
                     argString += System.Environment.NewLine;
                     argString += ex.ToString();
-                    err.setError(EcrError.ErrorSource.other, 301);
+                    err.setError(EcrError.ErrorSource.other, 301, argString);
                     return err;
                 }
             }

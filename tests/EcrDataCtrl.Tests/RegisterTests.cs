@@ -191,6 +191,9 @@ namespace EcrDataCtrl.Tests
                 Assert.All(results, r => Assert.Equal(JobResult.Result.resultNormal, r.commResult));
                 Assert.Equal(commands.Select(c => c.commandString), reg.Journal);
                 Assert.Equal("/32-01/0203/", xz.commandString);
+                RjeXZModeCommand ranged = new RjeXZModeCommand();
+                Assert.True(ranged.setRange(null, "099"));
+                Assert.False(ranged.isValidRangeData());
                 Assert.Equal(reg.Journal.Take(5), File.ReadAllLines(reg.Work["sd.dat"]));
 
                 Assert.True(reg.Ctrl.createJob(new ErOffCommand(), null, 0));
@@ -224,6 +227,8 @@ namespace EcrDataCtrl.Tests
                     Assert.Equal(JobResult.Result.resultNormal, reg.Ctrl.jobExec(out results));
                     Assert.Equal(new[] { "9300" }, clicker.PacketBoard);
                 }
+                reg.Ctrl.createJob(new EchobackCommand(), null, 0);
+                Assert.Equal(JobResult.Result.resultUnknown, reg.Ctrl.jobExec(out results));
                 Assert.Equal(new[] { "/93-00/", "/99-00/" }, reg.Journal);
             }
         }
@@ -247,6 +252,8 @@ namespace EcrDataCtrl.Tests
                 Assert.Equal(new object[] { EcrError.ErrorSource.other, 101 }, new object[] { err.errSource, err.errCode });
                 reg.Ctrl.ecrAllRamDownload(reg.Work["none.dat"], out err);
                 Assert.Equal(new object[] { EcrError.ErrorSource.other, 103 }, new object[] { err.errSource, err.errCode });
+                reg.Ctrl.ecrAllRamUpload(reg.Work.Path + Path.DirectorySeparatorChar, out err);
+                Assert.Equal(new object[] { EcrError.ErrorSource.other, 200 }, new object[] { err.errSource, err.errCode });
             }
         }
 
