@@ -515,7 +515,7 @@ namespace EcrDataCtrl
 
                 Dat[] arrDat;
                 int i;
-                byte blockNo;
+                int blockNo;
                 try
                 {
                     arrDat = new Dat[fds.MaxBlockNo];
@@ -556,7 +556,7 @@ namespace EcrDataCtrl
                             }
                             try
                             {
-                                dat = Dat.Create(byteDat, intRecordSize, blockNo);
+                                dat = Dat.Create(byteDat, intRecordSize, (byte)blockNo);
                             }
                             catch (EcrFormatException e)
                             {
@@ -1094,6 +1094,7 @@ namespace EcrDataCtrl
                                            "tempDatFile=" + tempDatFile + Environment.NewLine;
                     errmsg += e.ToString();
                     result.setError(EcrError.ErrorSource.convert, EcrError.ErrCode.convert_FileIF_writeTableByteToFile_IOException, errmsg);
+                    goto mod_end;
                 }
 
                 ////////////////////////////

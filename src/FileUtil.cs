@@ -200,7 +200,7 @@ namespace EcrDataCtrl {
     public static byte[] readSDFileFormatToByte(string filePath)
     {
       byte[] data;
-      using (FileStream fs = new FileStream(filePath, FileMode.Open))
+      using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
       {
         data = new byte[fs.Length];
         // A single Read call is relied on to fill the whole buffer.

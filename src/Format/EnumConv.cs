@@ -79,7 +79,7 @@ namespace EcrDataCtrl.Format
             string str_cnv = str;
 
             //数値で始まる文字列はEnum文字列としてはNGになってしまうので、対策
-            if (char.IsDigit(str, 0))
+            if (!string.IsNullOrEmpty(str) && char.IsDigit(str, 0))
             {
                 str_cnv = "_" + str_cnv;
             }

@@ -661,10 +661,10 @@ namespace EcrDataCtrl.Format
 
             foreach (BLOCK block in file._Block)
             {
-                // Every block is left with zero records. The stored record maximum is not changed
-                // here.
+                // Every block is left with zero records, and the record maximum follows.
                 block._Record = new RECORD_BASE[0];
             }
+            file._MaxRecordNum = 0;
         }
         /// <summary>
         /// フィールドを追加

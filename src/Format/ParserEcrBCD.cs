@@ -281,7 +281,7 @@ namespace EcrDataCtrl.Format
 		{
 			bool isMinus = false;
 			byte[] result = new byte[size];
-			string valARY = value.ToString();
+			string valARY = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			int pos_point = valARY.IndexOf('.');
 			// The fraction is dropped before the sign check, so -0.5 becomes "-0" and is then
 			// written with a minus flag.
@@ -343,7 +343,7 @@ namespace EcrDataCtrl.Format
 		{
 			bool isMinus = false;
 			byte[] result = new byte[size];
-			string valARY = value.ToString();
+			string valARY = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			int pos_point = valARY.IndexOf('.');
 			if (pos_point > 0)
 			{

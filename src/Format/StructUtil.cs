@@ -16,18 +16,22 @@ namespace EcrDataCtrl.Format
 
             new_ptr = Marshal.AllocHGlobal(struct_size);
 
-            // fDeleteOld is false because the block is freshly allocated and holds no earlier
-            // structure to release.
-            Marshal.StructureToPtr(struct_data, new_ptr, false);
-
-            for (int i = 0; i < dat.Length; i++)
+            try
             {
-                dat[i] = Marshal.ReadByte(new_ptr, i);
-            }
+                // fDeleteOld is false because the block is freshly allocated and holds no earlier
+                // structure to release.
+                Marshal.StructureToPtr(struct_data, new_ptr, false);
 
-            // This is not in a finally block, so an exception from StructureToPtr leaks the
-            // unmanaged block.
-            Marshal.FreeHGlobal(new_ptr);
+                for (int i = 0; i < dat.Length; i++)
+                {
+                    dat[i] = Marshal.ReadByte(new_ptr, i);
+                }
+            }
+            finally
+            {
+                // Freed also when StructureToPtr throws.
+                Marshal.FreeHGlobal(new_ptr);
+            }
 
             return dat;
         }

@@ -384,10 +384,10 @@ namespace EcrDataCtrl.SDCard
                                 "Dat/Exception()/Exception ",
                                 "tempDatFile=", datReadFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    // A failure in this outer dat loop records error 401 but does not return. The
-                    // FDS write below still runs, and its success can overwrite the error with
-                    // setSuccess.
+                    // A failure in this outer dat loop records error 401 and returns, so the FDS
+                    // is not written and its success cannot overwrite the error.
                     result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                    return;
                 }
 
                 // fdsファイルを出力する
@@ -650,7 +650,7 @@ namespace EcrDataCtrl.SDCard
                     // three-digit extensions, for example block 12 from ".012". A missing block
                     // file is skipped rather than treated as an error, so DAT can end up with
                     // fewer entries than MaxBlockNo.
-                    for (byte blockNo = 1; blockNo <= fds.MaxBlockNo; ++blockNo)
+                    for (int blockNo = 1; blockNo <= fds.MaxBlockNo; ++blockNo)
                     {
                         // datFilePath is used as the whole base name here, so the suffix is added
                         // after the full path and not after fdsFileName. The ".fds" and ".sda"
@@ -679,7 +679,7 @@ namespace EcrDataCtrl.SDCard
                             }
                             try
                             {
-                                dat = Dat.Create(byteDat, recordSize, blockNo);
+                                dat = Dat.Create(byteDat, recordSize, (byte)blockNo);
                             }
                             catch (Format.EcrFormatException exc)
                             {

@@ -77,7 +77,7 @@ namespace EcrDataCtrl.Tests
                 FILE clerk = Ecr.createEcrFile(0x51, 1, 2, new byte[] { 1, 4 });
                 ((R_ClerkPreset)clerk.Block[0].Record[1]).preset.secret_code.Value = 77;
                 FILE logo = Ecr.createEcrFile(0xA1, 1, 2, new byte[] { 1 });
-                FILE hourly = Ecr.createEcrFile(0x61, 3, 2, new byte[] { 8 });
+                FILE hourly = Ecr.createEcrFile(0x61, 255, 2, new byte[] { 8 });
                 Assert.True(c.exportSdCardDeptdt(dept, path) && c.exportSdCardClerkdt(clerk, path));
                 Assert.True(c.exportSdCardLogodt(logo, path) && c.exportSdCardPludt(hourly, path));
                 Assert.True(c.exportSdCardTaxTb(XmlConversionTests.Taxes(), path));
@@ -92,7 +92,7 @@ namespace EcrDataCtrl.Tests
                 Assert.True(c.importSdCardLogodt(path, ref file));
                 Assert.Equal(2, file.Block[0].Record.Length);
                 Assert.True(c.importSdCardPludt(path, ref file));
-                Assert.Equal(3, file.Block.Length);
+                Assert.Equal(255, file.Block.Length);
                 TABLE table = null;
                 Assert.True(c.importSdCardTaxTb(path, ref table));
                 XmlConversionTests.AssertTaxes(table);

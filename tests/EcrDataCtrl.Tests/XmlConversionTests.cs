@@ -75,6 +75,7 @@ namespace EcrDataCtrl.Tests
                 rec.plu_code.Value = 4901234567894;
                 rec.price.price.Value = 300;
                 rec.text.name.Value = "MILK";
+                ((R_PluEan_2)plu.Block[0].Record[0]).plu_code.Value = 1500000000000007;
                 Assert.True(Ecr.saveXmlFile2(plu, dir["plu.xml"]).isSuccess());
                 EcrError err;
                 FILE back = Ecr.loadXmlFile2(0x11, dir["plu.xml"], out err);
@@ -83,6 +84,7 @@ namespace EcrDataCtrl.Tests
                 Assert.Equal(4901234567894ul, got.plu_code.Value);
                 Assert.Equal(300u, got.price.price.Value);
                 Assert.Equal("MILK", got.text.name.Value.TrimEnd());
+                Assert.Equal(1500000000000007ul, ((R_PluEan_2)back.Block[0].Record[0]).plu_code.Value);
             }
         }
 
@@ -144,6 +146,20 @@ namespace EcrDataCtrl.Tests
         }
 
         [Fact]
+        public void TableValuesKeepEveryByteOfTheirBinaryLayout()
+        {
+            byte[] media = { 0, 0, 0x12, 0x34, 0x41, 0, 0, 0, 0x56, 0x40, 0, 0, 0, 0x78, 0x01, 0, 0, 0x99, 0x99, 0x41 };
+            T_Function function = (T_Function)Ecr.createEcrTable(0xD8).Data;
+            function.media.setBinary(media);
+            Assert.Equal(media, function.media.getBinary());
+
+            TV_LogicalDevices_kp kp = new TV_LogicalDevices_kp();
+            ObjectUtil.CreateValueMember(kp);
+            kp.channel.Value = new byte[] { 7 };
+            Assert.Equal(7, kp.getBinary()[2]);
+        }
+
+        [Fact]
         public void XmlSavedAsRegisterDataFilesReadsBackEqual()
         {
             using (TestFolder dir = new TestFolder())
@@ -161,11 +177,11 @@ namespace EcrDataCtrl.Tests
                 Assert.Equal(1250u, rec.price.price.Value);
                 Assert.Equal("BREAD", rec.text.name.Value.TrimEnd());
 
-                FILE hourly = Ecr.createEcrFile(0x61, 3, 1, new byte[] { 8 });
+                FILE hourly = Ecr.createEcrFile(0x61, 255, 1, new byte[] { 8 });
                 Ecr.saveXmlFile(hourly, dir["hour.xml"]);
                 Assert.True(Ecr.xmlFileToDatSave(dir["hour.xml"], dir["hour.dat"]).isSuccess());
-                Assert.True(File.Exists(dir["hour.002"]) && File.Exists(dir["hour.003"]));
-                Assert.Equal(3, ConvFormatUtil.datfileToApplicationFile(dir["hour.dat"], ref err).Block.Length);
+                Assert.True(File.Exists(dir["hour.002"]) && File.Exists(dir["hour.255"]));
+                Assert.Equal(255, ConvFormatUtil.datfileToApplicationFile(dir["hour.dat"], ref err).Block.Length);
 
                 Ecr.saveXmlTable(Taxes(), dir["tax.xml"]);
                 Assert.True(Ecr.xmlFileToDatSave(dir["tax.xml"], dir["tax.dat"]).isSuccess());

@@ -67,11 +67,11 @@ namespace EcrDataCtrl.Format.FileData
         internal override XElement SerializeXml2()
         {
             // The 16-digit code is split: the last 14 digits go into the PLU_CODE attribute and
-            // only the first digit goes into TYPE, so the second prefix digit is not written.
+            // the first digit into TYPE, with the second one unless it is 0, which reading pads back.
             XElement record_node = new XElement(
                 "RECORD",
                 new XAttribute(RECORD_ATTR, plu_code.Value.ToString("D16").Substring(2)),
-                new XElement("TYPE", plu_code.Value.ToString("D16").Substring(0, 1))
+                new XElement("TYPE", plu_code.Value.ToString("D16").Substring(0, 2).TrimEnd('0').PadLeft(1, '0'))
             );
             Byte[] number_of_field = FieldInfoTable.GetFieldNo();
             foreach (Byte field_no in number_of_field)

@@ -8,7 +8,7 @@ using System.Reflection;
 namespace EcrDataCtrl.Format.FileData
 {
 	/// <summary>
-	/// PLU/EAN record with three prices. The 16-digit code splits in XML into a TYPE digit and a
+	/// PLU/EAN record with three prices. The 16-digit code splits in XML into a TYPE prefix and a
 	/// 14-digit PLU_CODE attribute.
 	/// </summary>
 	public sealed class R_PluEan_2_3 : RECORD_BASE
@@ -82,11 +82,11 @@ namespace EcrDataCtrl.Format.FileData
 		#endregion
 		override XElement SerializeXml2()
 		{
-			// Only the first digit goes into TYPE and the second digit is dropped, so
-			// deserializing pads it back as 0.
+			// TYPE holds the first digit, and the second one too unless it is 0, which
+			// deserializing pads back.
 			XElement record_node = new XElement("RECORD",
 				new XAttribute(RECORD_ATTR, plu_code.Value.ToString("D16").Substring(2))
-				, new XElement("TYPE", plu_code.Value.ToString("D16").Substring(0, 1))
+				, new XElement("TYPE", plu_code.Value.ToString("D16").Substring(0, 2).TrimEnd('0').PadLeft(1, '0'))
 				);
 			byte[] fieldno_list = FieldInfoTable.GetFieldNo();
 

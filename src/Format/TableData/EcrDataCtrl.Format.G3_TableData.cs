@@ -66,11 +66,10 @@ namespace EcrDataCtrl.Format.TableData
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(1))]
             public byte[] dummy1;
             /// <summary>
-            /// Named channel_no here while the member is named channel; the struct field order, not
-            /// the name, fixes the offset.
+            /// Named like the member channel, since fields are paired with members by name.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(1))]
-            public byte[] channel_no;
+            public byte[] channel;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(1))]
             public byte[] auto_cutter;
             /// <summary>

@@ -425,6 +425,10 @@ namespace EcrDataCtrl.Format.TableData
         [ArrayValueLen(1)]
         public f_media<SIZE_1>[] credit1;
 
+        [XmlElement(ElementName = "CHAEGE2", Type = typeof(f_media<SIZE_1>))]
+        [ArrayValueLen(1)]
+        public f_media<SIZE_1>[] credit2;
+
         protected override Type StructType
         {
             get { return typeof(S_media_list); }

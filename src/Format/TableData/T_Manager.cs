@@ -13,8 +13,8 @@ namespace EcrDataCtrl.Format.TableData
         #endregion
 
         /// <summary>
-        /// The element name contains a space, which is not a legal XML name, so serializing this
-        /// member may fail.
+        /// The element name contains a space, which the serializer escapes both ways, so the
+        /// element is written and read as SECRET_x0020_CODE.
         /// </summary>
         [XmlElement(ElementName="SECRET CODE", Type=typeof(V_C_P2))]
         public V_C_P2 secretCode;
