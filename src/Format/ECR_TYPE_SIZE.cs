@@ -1,0 +1,7 @@
+using System;
+
+namespace EcrDataCtrl.Format {
+    public abstract class ECR_TYPE_SIZE {
+        public abstract int Size { get; }
+    }
+}
