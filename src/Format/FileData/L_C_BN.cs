@@ -100,4 +100,28 @@ namespace EcrDataCtrl.Format.FileData
     {
         internal L_C_BN2(string label_name) : base(label_name) { }
     }
+
+    /// <summary>Index Name 1～2バイト/Stored Value Name 1～2バイト</summary>
+    [Serializable()]
+    public class L_C_BN11 : L_C_BN<SIZE_11>
+    {
+        /// <summary>
+        /// Label backed by an 11-byte array, taken from SIZE_11.
+        /// </summary>
+        internal L_C_BN11(string label_name) : base(label_name)
+        {
+        }
+    }
+
+    /// <summary>獲得項目の表示、SVFDEBHX用 : 獲得項目の表示2～6文字切り捨て</summary>
+    [Serializable()]
+    public class L_C_BN5 : L_C_BN<SIZE_5>
+    {
+        /// <summary>
+        /// Label backed by a 5-byte array, taken from SIZE_5.
+        /// </summary>
+        internal L_C_BN5(string label_name) : base(label_name)
+        {
+        }
+    }
 }

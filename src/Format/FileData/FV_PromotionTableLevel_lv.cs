@@ -2,14 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using EcrDataCtrl.Format.FileDataEnum;
-using EcrDataCtrl.Format.TableDataEnum;
 
 namespace EcrDataCtrl.Format.FileData
 {
-    //
-    //FileData - Structure
-    //
-    // VALUES
     /// <summary>プロモーション適用レベル</summary>
     [Serializable()]
     public class FV_PromotionTableLevel_lv : StructuralValueBase
@@ -194,136 +189,6 @@ namespace EcrDataCtrl.Format.FileData
         {
             get {
                 return typeof(S_level);
-            }
-        }
-    }
-
-
-    //
-    //FileData - Record
-    //
-    // RECORDS
-    /// <summary>レポート統合用テーブル</summary>
-    public sealed class R_StackedReportTable : RECORD_BASE
-    {
-        /// <summary>
-        /// Filled through _field_info_table by the name "_preset", so renaming this field breaks
-        /// that lookup.
-        /// </summary>
-        internal F_StackedReportTablePreset _preset;
-        internal override FIELD_InfoTable FieldInfoTable
-        {
-            get {
-                return _field_info_table;
-            }
-        }
-
-        /// <summary>
-        /// Internal constructor, so only this assembly creates records.
-        /// </summary>
-        internal R_StackedReportTable()
-        {
-        }
-
-        //
-        //LABELS
-        //
-        internal L_C_P1 _stack_no = new L_C_P1("STACK_NUMBER");
-        /// <summary>STACK_NUMBER</summary>
-        public L_C_P1 stack_no
-        {
-            get {
-                return _stack_no;
-            }
-        }
-
-
-        //
-        //FIELDS
-        //
-        internal static readonly FIELD_InfoTable _field_info_table = new FIELD_InfoTable(
-             new FIELD_Info(1, "Preset", "_preset")
-           );
-        /// <summary>
-        /// Read-only access; the value is set through the field table, not by callers.
-        /// </summary>
-        public F_StackedReportTablePreset preset
-        {
-            get {
-                return _preset;
-            }
-        }
-    }
-
-
-    //
-    //FileData - Label
-    //
-    /// <summary>Index Name 1～2バイト/Stored Value Name 1～2バイト</summary>
-    [Serializable()]
-    public class L_C_BN11 : L_C_BN<SIZE_11>
-    {
-        /// <summary>
-        /// Label backed by an 11-byte array, taken from SIZE_11.
-        /// </summary>
-        internal L_C_BN11(string label_name) : base(label_name)
-        {
-        }
-    }
-
-
-    //
-    //FileData - Label
-    //
-    /// <summary>獲得項目の表示、SVFDEBHX用 : 獲得項目の表示2～6文字切り捨て</summary>
-    [Serializable()]
-    public class L_C_BN5 : L_C_BN<SIZE_5>
-    {
-        /// <summary>
-        /// Label backed by a 5-byte array, taken from SIZE_5.
-        /// </summary>
-        internal L_C_BN5(string label_name) : base(label_name)
-        {
-        }
-    }
-
-
-    //
-    //FileData - Record
-    //
-    // RECORDS
-    /// <summary>VMPファイル1回目のデータ (マークフィールド)</summary>
-    public sealed class R_PluEanVmp1Data : RECORD_BASE
-    {
-        /// <summary>
-        /// Bound by the name "_data" at field index 0 in _field_info_table.
-        /// </summary>
-        internal F_C_VMPData _data;
-        internal override FIELD_InfoTable FieldInfoTable
-        {
-            get {
-                return _field_info_table;
-            }
-        }
-
-        /// <summary>
-        /// Internal, so records are built only inside this assembly.
-        /// </summary>
-        internal R_PluEanVmp1Data()
-        {
-        }
-
-
-        //
-        //FIELDS
-        //
-        internal static readonly FIELD_InfoTable _field_info_table = new FIELD_InfoTable(
-             new FIELD_Info(0, "Data", "_data")
-           );
-        public F_C_VMPData data
-        {
-            get {
-                return _data;
             }
         }
     }

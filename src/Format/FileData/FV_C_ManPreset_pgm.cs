@@ -7,11 +7,6 @@ using EcrDataCtrl.Format.FileDataEnum;
 
 namespace EcrDataCtrl.Format.FileData
 {
-    //
-    //FileData - Structure(Value-Class)
-    //
-    //FV_C_
-    //<SYSTEM-BINARY>
     /// <summary>マネージャーファンクションフィールド1</summary>
     [Serializable()]
     public class FV_C_ManPreset_pgm1 : EcrBinaryIO, IValueClass
@@ -63,11 +58,6 @@ namespace EcrDataCtrl.Format.FileData
 
 
 
-    //
-    //FileData - Structure(Value-Class)
-    //
-    //FV_C_
-    //<SYSTEM-BINARY>
     /// <summary>マネージャーファンクションフィールド2</summary>
     [Serializable()]
     public class FV_C_ManPreset_pgm2 : EcrBinaryIO, IValueClass
@@ -117,11 +107,6 @@ namespace EcrDataCtrl.Format.FileData
 
 
 
-    //
-    //FileData - Structure(Value-Class)
-    //
-    //FV_C_
-    //<SYSTEM-BINARY>
     /// <summary>マネージャーファンクションフィールド3</summary>
     [Serializable()]
     public class FV_C_ManPreset_pgm3 : EcrBinaryIO, IValueClass
@@ -231,11 +216,6 @@ namespace EcrDataCtrl.Format.FileData
 
 
 
-    //
-    //FileData - Structure(Value-Class)
-    //
-    //FV_C_
-    //<SYSTEM-BINARY>
     /// <summary>マネージャーファンクションフィールド4</summary>
     [Serializable()]
     public class FV_C_ManPreset_pgm4 : EcrBinaryIO, IValueClass
@@ -312,11 +292,6 @@ namespace EcrDataCtrl.Format.FileData
     }
 
 
-    //
-    //FileData - Structure(Value-Class)
-    //
-    //FV_C_
-    //<SYSTEM-BINARY>
     /// <summary>マネージャーファンクションフィールド5</summary>
     [Serializable()]
     public class FV_C_ManPreset_pgm5 : EcrBinaryIO, IValueClass
