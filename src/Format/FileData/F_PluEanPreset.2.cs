@@ -1,5 +1,0 @@
-using EcrDataCtrl.Format.FileDataEnum;
-
-namespace EcrDataCtrl.Format.FileData
-{
-}
