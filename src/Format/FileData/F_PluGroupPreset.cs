@@ -1,6 +1,0 @@
-using System.Xml.Serialization;
-using EcrDataCtrl.Format.FileDataEnum;
-
-namespace EcrDataCtrl.Format.FileData
-{
-}
