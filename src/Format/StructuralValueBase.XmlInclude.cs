@@ -1,9 +1,4 @@
-using System;
-using System.Linq;
-using System.Xml;
 using System.Xml.Serialization;
-using System.CodeDom;
-
 
 namespace EcrDataCtrl.Format
 {
@@ -11,46 +6,6 @@ namespace EcrDataCtrl.Format
     /// @{
     /// \addtogroup datavalue DATA VALUE
     /// @{
-
-    #region Abstract Structural Class
-
-    /// <summary>
-    /// The abstract class of the Template method pattern
-    /// to handel a FIELD defined in TABLE in Structure.
-    /// </summary>
-    public abstract class V_C_ARRAY_B2<L> : StructuralValueBase, IArrayValueClass<Byte>, IArrayId<Byte>, IValueClass
-        where L : ECR_TYPE_SIZE,new()
-    {
-        /// <summary>
-        /// One-based index of this entry inside its fixed-length array.
-        /// </summary>
-        private Byte _id;
-
-        protected int _ary_len;
-
-        /// <summary>
-        /// Attribute field of ID in array elements.
-        /// </summary>
-        /// <exception cref="OverflowException">
-        /// It's out of the range from 1 to the array length.
-        /// </exception>
-        [XmlAttribute(AttributeName = "id")]
-        public Byte id
-        {
-            get { return this._id; }
-            // Accepts 1 through the array length. For SIZE_4 that is 1 to 4; 0 or 5 throws
-            // OverflowException.
-            set { if (value < 1 || this._ary_len < value) throw new OverflowException(); this._id = value; }
-        }
-
-        public V_C_ARRAY_B2()
-        {
-            // The array length is taken from the Size of the type parameter L, not from the parent
-            // element.
-            this._ary_len = (new L()).Size;
-        }
-    }
-    #endregion
 
     #region Structural Class
     /// <summary>
