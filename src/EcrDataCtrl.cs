@@ -136,7 +136,6 @@ namespace EcrDataCtrl
             // added to the queue.
             if (!jobCommand.isValid())
             {
-                string s = string.Format("jobCommand.isValid()");
                 Logger.WriteDebug(jobCommand.ToString());
                 return bRes;
             }
@@ -358,13 +357,13 @@ namespace EcrDataCtrl
             // 作業フォルダのチェック
             if (string.IsNullOrEmpty(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return appFile;
             }
             if (!System.IO.Directory.Exists(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return appFile;
             }
@@ -372,7 +371,7 @@ namespace EcrDataCtrl
             // 機能データファイル番号チェック
             if (file_no <= 0)
             {
-                res.setError(EcrError.ErrorSource.other, 101);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILENO_INVALID);
                 ecr_error = res;
                 return appFile;
             }
@@ -442,13 +441,13 @@ namespace EcrDataCtrl
             //作業フォルダチェック
             if (string.IsNullOrEmpty(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return appTable;
             }
             if (!System.IO.Directory.Exists(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return appTable;
             }
@@ -456,7 +455,7 @@ namespace EcrDataCtrl
             //機能テーブル番号チェック
             if (table_no <= 0)
             {
-                res.setError(EcrError.ErrorSource.other, 101);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILENO_INVALID);
                 ecr_error = res;
                 return appTable;
             }
@@ -504,14 +503,14 @@ namespace EcrDataCtrl
             // 作業フォルダ名チェック
             if (string.IsNullOrEmpty(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return;
             }
             // 作業フォルダの存在チェック
             if (!System.IO.Directory.Exists(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return;
             }
@@ -542,16 +541,7 @@ namespace EcrDataCtrl
 
             EcrError ecrRes = oneJobExecute(dCommand, fileFullPath);
 
-            if (ecrRes.isSuccess())
-            {
-                ecr_error = ecrRes;
-                return;
-            }
-            else
-            {
-                ecr_error = ecrRes;
-                return;
-            }
+            ecr_error = ecrRes;
         }
 
         /// <summary>
@@ -567,14 +557,14 @@ namespace EcrDataCtrl
             // 作業フォルダ名チェック
             if (string.IsNullOrEmpty(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return;
             }
             // 作業フォルダの存在チェック
             if (!System.IO.Directory.Exists(work_folder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return;
             }
@@ -602,16 +592,7 @@ namespace EcrDataCtrl
 
             EcrError ecrRes = oneJobExecute(dCommand, fileFullPath);
 
-            if (ecrRes.isSuccess())
-            {
-                ecr_error = ecrRes;
-                return;
-            }
-            else
-            {
-                ecr_error = ecrRes;
-                return;
-            }
+            ecr_error = ecrRes;
         }
 
         /// <summary>
@@ -625,7 +606,7 @@ namespace EcrDataCtrl
 
             if (string.IsNullOrEmpty(allram_file_path))
             {
-                res.setError(EcrError.ErrorSource.other, 102);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILENAME_INVALID);
                 ecr_error = res;
                 return;
             }
@@ -635,7 +616,7 @@ namespace EcrDataCtrl
 
             if (!System.IO.Directory.Exists(workFolder))
             {
-                res.setError(EcrError.ErrorSource.other, 100);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_WORK_FOLDER_INVALID);
                 ecr_error = res;
                 return;
             }
@@ -649,16 +630,7 @@ namespace EcrDataCtrl
             // to allram_file_path.
             EcrError ecrRes = oneJobExecute(uCommand, allram_file_path);
 
-            if (ecrRes.isSuccess())
-            {
-                ecr_error = ecrRes;
-                return;
-            }
-            else
-            {
-                ecr_error = ecrRes;
-                return;
-            }
+            ecr_error = ecrRes;
         }
 
         /// <summary>
@@ -672,7 +644,7 @@ namespace EcrDataCtrl
 
             if (string.IsNullOrEmpty(allram_file_path))
             {
-                res.setError(EcrError.ErrorSource.other, 102);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILENAME_INVALID);
                 ecr_error = res;
                 return;
             }
@@ -682,7 +654,7 @@ namespace EcrDataCtrl
             // register.
             if (!fileInfo.Exists)
             {
-                res.setError(EcrError.ErrorSource.other, 103);
+                res.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILE_NOT_EXIST);
                 ecr_error = res;
                 return;
             }
@@ -693,16 +665,7 @@ namespace EcrDataCtrl
             uCommand.makeCommandString();
             EcrError ecrRes = oneJobExecute(uCommand, allram_file_path);
 
-            if (ecrRes.isSuccess())
-            {
-                ecr_error = ecrRes;
-                return;
-            }
-            else
-            {
-                ecr_error = ecrRes;
-                return;
-            }
+            ecr_error = ecrRes;
         }
 
         /// <summary>
@@ -720,7 +683,7 @@ namespace EcrDataCtrl
             return ecr_error;
         }
 
-        #region privete
+        #region private
 
         //-----------------------------------------------------------
         // Windows自動スリープ無効化
@@ -766,7 +729,7 @@ namespace EcrDataCtrl
             // ジョブ登録
             if (!createJob(command, file_path, 0))
             {
-                ecrRes.setError(EcrError.ErrorSource.other, 200);
+                ecrRes.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_JOB_REGIST_FAILED);
                 AllowSuspend();
                 _communicationJobExecuteForPCLink = false;
                 return ecrRes;
@@ -791,19 +754,19 @@ namespace EcrDataCtrl
                 // 戻りコード，エラー情報を通知
                 if (commError.isError())
                 {
-                    ecrRes.shrowCopy(commError);
+                    ecrRes.shallowCopy(commError);
                 }
                 else if (commError.isCommunicationCancel())
                 {
-                    ecrRes.shrowCopy(commError);
+                    ecrRes.shallowCopy(commError);
                 }
                 else if (postError.isError())
                 {
-                    ecrRes.shrowCopy(postError);
+                    ecrRes.shallowCopy(postError);
                 }
                 else
                 {
-                    ecrRes.setError(EcrError.ErrorSource.other, 300);
+                    ecrRes.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_UNKNOWN_ERROR);
                 }
             }
 
@@ -1125,13 +1088,8 @@ namespace EcrDataCtrl
         /// <returns></returns>
         public int importSdCardSales(string path, ref ArrayList DeptTransList)
         {
-            EcrError ecrError = new EcrError();
-            int Ret = 0;
-
-            // Returns whatever code DeptTransPut gives; the ecrError created here is not used.
-            Ret = SDCard.SDCardUtil.DeptTransPut(path + "DEPTX1.CSV", path + "TRANSX1.CSV", path + "DEPTX1_TRANSX1.CSV", ref DeptTransList);
-
-            return Ret;
+            // Returns whatever code DeptTransPut gives.
+            return SDCard.SDCardUtil.DeptTransPut(path + "DEPTX1.CSV", path + "TRANSX1.CSV", path + "DEPTX1_TRANSX1.CSV", ref DeptTransList);
         }
 
         /// <summary>

@@ -257,7 +257,7 @@ namespace EcrDataCtrl
         /// エラー情報複製
         /// </summary>
         /// <param name="other">複製元エラー情報</param>
-        internal void shrowCopy(EcrError other)
+        internal void shallowCopy(EcrError other)
         {
             // Every field is copied by value; strings are immutable, so the copy shares nothing
             // that can change under it.

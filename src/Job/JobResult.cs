@@ -168,10 +168,10 @@ namespace EcrDataCtrl.Job
             ret._result = commResult;
             ret._status = commStatus;
             EcrError commproc = new EcrError();
-            commproc.shrowCopy(commProcError);
+            commproc.shallowCopy(commProcError);
             ret._commProcError = commproc;
             EcrError postproc = new EcrError();
-            postproc.shrowCopy(postProcError);
+            postproc.shallowCopy(postProcError);
             ret._postProcError = postproc;
             return ret;
         }
