@@ -29,7 +29,7 @@ namespace EcrDataCtrl {
     /// <returns>書込の結果　true:成功 false:失敗</returns>
     public static bool writeByteToFile(string filePath, byte[] byteData)
     {
-      bool foundResult = true;
+      bool result = true;
 
       // An array length never exceeds Int32.MaxValue, so this check never returns false.
       if (byteData.Count() > Int32.MaxValue)
@@ -41,23 +41,23 @@ namespace EcrDataCtrl {
       try
       {
 
-        StringBuilder _wkStrBuilder = new StringBuilder();
+        StringBuilder hexBuilder = new StringBuilder();
 
         // Each byte becomes two uppercase hex characters, e.g. bytes 0x0A 0xFF are written as
         // "0AFF".
         for (long i = 0; i < byteData.Count(); i++)
         {
-          _wkStrBuilder.Append
+          hexBuilder.Append
           (byteData[i].ToString("X2"));
         }
         // Any write failure is swallowed and reported only as false.
-        File.WriteAllText(filePath, _wkStrBuilder.ToString());
+        File.WriteAllText(filePath, hexBuilder.ToString());
       }
       catch
       {
-        foundResult = false;
+        result = false;
       }
-      return foundResult;
+      return result;
     }
 
     /// <summary>
@@ -67,47 +67,47 @@ namespace EcrDataCtrl {
     /// <returns></returns>
     public static byte[] readFileToByte(string filePath)
     {
-      int fromBitCnt = 0;
-      int readBit = 0;
+      int readByteCount = 0;
+      int readLength = 0;
 
       byte[] byteBuf = new byte[2048];
-      byte[] ipt = new byte[2];
+      byte[] hexPair = new byte[2];
       byte[] toBytes = null;
 
       FileInfo fi = new FileInfo(filePath);
 
       if (fi.Exists)
       {
-        long from = fi.Length;
+        long fileLength = fi.Length;
         // Two hex characters per byte, so a 10 character file gives 5 bytes.
-        toBytes = new byte[from / 2];
+        toBytes = new byte[fileLength / 2];
 
         ASCIIEncoding ascii = new ASCIIEncoding();
         using (FileStream fs = fi.OpenRead())
         {
-          long to = 0;
-          while (fromBitCnt < from)
+          long writeIndex = 0;
+          while (readByteCount < fileLength)
           {
-            readBit = fs.Read(byteBuf, 0, 2048);
+            readLength = fs.Read(byteBuf, 0, 2048);
 
-            if (readBit <= 0)
+            if (readLength <= 0)
             {
               break;
             }
             // Reads pairs of characters; an odd count or a non-hex character makes byte.Parse or
             // the indexer throw to the caller.
-            for (int j = 0; j < readBit; j += 2)
+            for (int j = 0; j < readLength; j += 2)
             {
-              ipt[0] = byteBuf[j];
-              ipt[1] = byteBuf[j + 1];
+              hexPair[0] = byteBuf[j];
+              hexPair[1] = byteBuf[j + 1];
 
 
-              string str = ascii.GetString(ipt);
+              string str = ascii.GetString(hexPair);
 
-              toBytes[to++] = byte.Parse
+              toBytes[writeIndex++] = byte.Parse
                   (str, System.Globalization.NumberStyles.HexNumber);
             }
-            fromBitCnt += readBit;
+            readByteCount += readLength;
           }
           fs.Close();
         }
@@ -123,8 +123,8 @@ namespace EcrDataCtrl {
     /// <returns>読み込んだバイト配列</returns>
     public static byte[] readTextFileToByte(string filePath)
     {
-      int fromBitCnt = 0;
-      int readBit = 0;
+      int readByteCount = 0;
+      int readLength = 0;
 
       byte[] byteBuf = new byte[2048];
       byte[] toBytes = null;
@@ -133,26 +133,26 @@ namespace EcrDataCtrl {
 
       if (fi.Exists)
       {
-        long from = fi.Length;
+        long fileLength = fi.Length;
         // The buffer is sized from the length at open time and filled in 2048-byte chunks.
-        toBytes = new byte[from];
+        toBytes = new byte[fileLength];
 
         using (FileStream fs = fi.OpenRead())
         {
-          long to = 0;
-          while (fromBitCnt < from)
+          long writeIndex = 0;
+          while (readByteCount < fileLength)
           {
-            readBit = fs.Read(byteBuf, 0, 2048);
+            readLength = fs.Read(byteBuf, 0, 2048);
 
-            if (readBit <= 0)
+            if (readLength <= 0)
             {
               break;
             }
-            for (int j = 0; j < readBit; j++)
+            for (int j = 0; j < readLength; j++)
             {
-              toBytes[to++] = byteBuf[j];
+              toBytes[writeIndex++] = byteBuf[j];
             }
-            fromBitCnt += readBit;
+            readByteCount += readLength;
           }
           fs.Close();
         }
@@ -169,7 +169,7 @@ namespace EcrDataCtrl {
     /// <returns></returns>
     public static bool writeByteToSDFileFormat(string filePath, byte[] byteData)
     {
-      bool foundResult = true;
+      bool result = true;
 
       if (byteData.Count() > Int32.MaxValue)
       {
@@ -187,9 +187,9 @@ namespace EcrDataCtrl {
       }
       catch
       {
-        foundResult = false;
+        result = false;
       }
-      return foundResult;
+      return result;
     }
 
     /// <summary>
