@@ -81,7 +81,7 @@ namespace EcrDataCtrl
             // A null message becomes an empty string, so the output still carries the timestamp
             // and the stack location.
             String m = (message ?? string.Empty);
-            m += (stackTrace != null ? Environment.NewLine + stackTrace.ToString() : string.Empty);
+            m += (stackTrace != null ? Environment.NewLine + stackTrace : string.Empty);
             OutDebug(m);
         }
 
@@ -97,7 +97,7 @@ namespace EcrDataCtrl
             {
                 m = String.Format(CultureInfo.InvariantCulture, format, args);
             }
-            m += (stackTrace != null ? Environment.NewLine + stackTrace.ToString() : string.Empty);
+            m += (stackTrace != null ? Environment.NewLine + stackTrace : string.Empty);
             OutDebug(m);
         }
 
@@ -115,19 +115,19 @@ namespace EcrDataCtrl
             StringBuilder messageBuilder = new StringBuilder();
             // Frame 0 is GetStackTrace and frame 1 is WriteDebug, so frame 2 is the caller being
             // reported.
-            int line = 2;
+            int callerFrame = 2;
             // A stack too shallow to reach frame 2 produces no location text.
-            if (stackTrace.FrameCount >= line + 1)
+            if (stackTrace.FrameCount >= callerFrame + 1)
             {
                 #region Stack Information
 
                 // Fully qualified import namespace.classname.methodname
-                messageBuilder.Append("   場所 " + stackTrace.GetFrame(line).GetMethod().DeclaringType.FullName);
+                messageBuilder.Append("   場所 " + stackTrace.GetFrame(callerFrame).GetMethod().DeclaringType.FullName);
                 messageBuilder.Append(".");
-                messageBuilder.Append(stackTrace.GetFrame(line).GetMethod().Name);
+                messageBuilder.Append(stackTrace.GetFrame(callerFrame).GetMethod().Name);
                 messageBuilder.Append("(");
 
-                System.Reflection.ParameterInfo[] pis = stackTrace.GetFrame(line).GetMethod().GetParameters();
+                System.Reflection.ParameterInfo[] pis = stackTrace.GetFrame(callerFrame).GetMethod().GetParameters();
                 if (pis != null)
                 {
                     for (int i = 0; i < pis.Length; i++)
@@ -139,11 +139,11 @@ namespace EcrDataCtrl
                 messageBuilder.Append(")");
 
                 // Add File Name etc.
-                messageBuilder.Append(" 場所 " + stackTrace.GetFrame(line).GetFileName());
+                messageBuilder.Append(" 場所 " + stackTrace.GetFrame(callerFrame).GetFileName());
                 messageBuilder.Append(":行 ");
                 // The file name and line number come out empty or zero when debug symbols are
                 // missing.
-                messageBuilder.Append(stackTrace.GetFrame(line).GetFileLineNumber().ToString(CultureInfo.InvariantCulture));
+                messageBuilder.Append(stackTrace.GetFrame(callerFrame).GetFileLineNumber().ToString(CultureInfo.InvariantCulture));
                 #endregion
             }
 
