@@ -39,7 +39,7 @@ namespace EcrDataCtrl.Communication
         }
 
         // キャンセル通知先の設定
-        internal void setDeligate(NotifyJobCommunicationDelegate d)
+        internal void setDelegate(NotifyJobCommunicationDelegate d)
         {
             _cancelDelegate = d;
         }

@@ -173,9 +173,9 @@ namespace EcrDataCtrl.Communication
         /// </summary>
         public static ELMidResult Translate(string param_packet, string file_path)
         {
-            // Unlike the other wrappers, an exception here falls through and is returned as result
-            // code 100, not as NO_DLL.
-            Int32 result = 100;
+            // Unlike the other wrappers, an exception here falls through to the common return,
+            // which then gives the initial NO_DLL.
+            Int32 result = (Int32)ELMidResult.NO_DLL;
             try
             {
                 string log = string.Format("EL_IF_Translate:param_packet={0},file_path={1}", param_packet, file_path);
@@ -221,7 +221,7 @@ namespace EcrDataCtrl.Communication
         {
             try
             {
-                string log = string.Format("EL_IF_Cancel");
+                string log = "EL_IF_Cancel";
                 Logger.WriteDebug(log);
 
                 ELMidResult result = (ELMidResult)EL_IF_Cancel();
@@ -292,13 +292,11 @@ namespace EcrDataCtrl.Communication
         /// </summary>
         /// <param name="result">エラー原因コード</param>
         /// <returns>エラーメッセージ</returns>
-        internal static string SetErrorMessage(ELMidResult result)
+        internal static string GetErrorMessage(ELMidResult result)
         {
             // Any code without its own message gives an empty string, so callers get no text for
             // unmapped results.
-            ELMidResult resultKw = result;
-
-            switch (resultKw)
+            switch (result)
             {
                 case ELMidResult.NORMAL:
                     return Properties.Resources.MSG_COMERR_NORMAL;

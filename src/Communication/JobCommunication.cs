@@ -41,22 +41,22 @@ namespace EcrDataCtrl.Communication
         private const string TextCode_ELMid_Cancel = "ECR ELMid.Cancel()";
         private const string TextCode_ELMid_DummyDll = "ECR ELMidDLL --> Communication Dummy !! <Attention> ";
         private const string TextCode_ELMid_Init_Error = "ECR ELMid.Init  --> ERROR";
-        private const string TextCode_ELMid_Init_Exceprion = "ECR ELMid.Init  --> EXCEPTION";
+        private const string TextCode_ELMid_Init_Exception = "ECR ELMid.Init  --> EXCEPTION";
         private const string TextCode_ELMid_OpenUsb_Error = "ECR ELMid.OpenUsb  --> ERROR";
-        private const string TextCode_ELMid_OpenUsb_Exceprion = "ECR ELMid.OpenUsb  --> EXCEPTION";
+        private const string TextCode_ELMid_OpenUsb_Exception = "ECR ELMid.OpenUsb  --> EXCEPTION";
         private const string TextCode_ELMid_Open_Error = "ECR ELMid.Open  --> ERROR";
-        private const string TextCode_ELMid_Open_Exceprion = "ECR ELMid.Open  --> EXCEPTION";
+        private const string TextCode_ELMid_Open_Exception = "ECR ELMid.Open  --> EXCEPTION";
         private const string TextCode_ELMid_Translate_Normal = "ECR ELMid.Translate --> NORMAL";
         private const string TextCode_ELMid_Translate_Error = "ECR ELMid.Translate --> ERROR";
-        private const string TextCode_ELMid_Translate_Exceprion = "ECR ELMid.Translate --> EXCEPTION";
+        private const string TextCode_ELMid_Translate_Exception = "ECR ELMid.Translate --> EXCEPTION";
         private const string TextCode_ELMid_Close_Error = "ECR ELMid.Close  --> ERROR";
-        private const string TextCode_ELMid_Close_Exceprion = "ECR ELMid.Close  --> Exceprion";
+        private const string TextCode_ELMid_Close_Exception = "ECR ELMid.Close  --> Exceprion";
         private const string TextCode_EcrFile_Error = "ECR File I/O Error --> ERROR";
         private const string TextCode_Communication_PostProc_Error = "DAT Communication PostProc --> ERROR";
 
         private const string Text_ERROR_CODE = "ERROR CODE= ";
 
-        private CommunicationSetting _CommSetting = null;
+        private CommunicationSetting _commSetting = null;
         private Job.JobConstruction _jobConstruction = null;
         private CommState _commState = CommState.state_before;
         private Job.JobResult.Result _result = Job.JobResult.Result.resultUnknown;
@@ -80,7 +80,7 @@ namespace EcrDataCtrl.Communication
         
         private void initialize()
         {
-            _CommSetting = null;
+            _commSetting = null;
             _jobConstruction = null;
             _form = null;
             _commState = CommState.state_before;
@@ -107,7 +107,7 @@ namespace EcrDataCtrl.Communication
 
             if (commSetting.isValid())
             {
-                _CommSetting = commSetting;
+                _commSetting = commSetting;
                 result = true;
             }
 
@@ -169,7 +169,7 @@ namespace EcrDataCtrl.Communication
                         string message = string.Format("ERROR CODE= {0:D}", (int)elmidResult);
                         outputFormMessage(message);
 
-                        message = ELMid.SetErrorMessage(elmidResult);
+                        message = ELMid.GetErrorMessage(elmidResult);
                         outputFormMessage(message);
 
                         Logger.WriteDebug(message);
@@ -186,7 +186,7 @@ namespace EcrDataCtrl.Communication
                 outputFormMessage(message);
                 
                 // Logger
-                string debugMessage = string.Format("ELMid_Init Fail:", "") + message;
+                string debugMessage = "ELMid_Init Fail:" + message;
                 Logger.WriteDebug(debugMessage);
             }
 
@@ -206,16 +206,16 @@ namespace EcrDataCtrl.Communication
             try
             {
                 // 指定された通信設定が有効
-                if (_CommSetting.isValid())
+                if (_commSetting.isValid())
                 {
                     // 外部装置対ELMID通信パス自動設定
                     ELMidResult elmidResult;
 
                     // [USB外部装置対ELMID通信パス自動設定]
-                    if (_CommSetting.isUsb())
+                    if (_commSetting.isUsb())
                     {
                         // USBデバイス名の取得
-                        if (_CommSetting.getUsbDevice(ref device))
+                        if (_commSetting.getUsbDevice(ref device))
                         {
                             // ELMID_OpenUsbコールのメッセージ
                             outputFormMessage(RemoteCommTextCode.ELMid_OpenUsb);
@@ -242,13 +242,13 @@ namespace EcrDataCtrl.Communication
                                 string message = string.Format("ERROR CODE= {0:D}", (int)elmidResult);
                                 outputFormMessage(message);
 
-                                message = ELMid.SetErrorMessage(elmidResult);
+                                message = ELMid.GetErrorMessage(elmidResult);
                                 outputFormMessage(message);
                             }
                         }
                     }
                     // [RS-232C外部装置対ELMID通信パス自動設定]
-                    else if (_CommSetting.isRs232())
+                    else if (_commSetting.isRs232())
                     {
                         int terminalNo = 1;
                         int portNo = 1;
@@ -258,7 +258,7 @@ namespace EcrDataCtrl.Communication
                         // 指定値：以下は無効
                         CommunicationRs232.Duplex duplex = CommunicationRs232.Duplex.duplex_full;
 
-                        if (_CommSetting.getRs232Setting(ref terminalNo, ref portNo, ref baudrate, ref duplex))
+                        if (_commSetting.getRs232Setting(ref terminalNo, ref portNo, ref baudrate, ref duplex))
                         {
                             // ELMID_Openコールのメッセージ
                             outputFormMessage(RemoteCommTextCode.ELMid_Open);
@@ -286,7 +286,7 @@ namespace EcrDataCtrl.Communication
                                 string message = string.Format("ERROR CODE= {0:D}", (int)elmidResult);
                                 outputFormMessage(message);
 
-                                message = ELMid.SetErrorMessage(elmidResult);
+                                message = ELMid.GetErrorMessage(elmidResult);
                                 outputFormMessage(message);
                                 Logger.WriteDebug(message);
 
@@ -304,10 +304,10 @@ namespace EcrDataCtrl.Communication
                 outputFormMessage(message);
 
                 // Loggerに出力する情報
-                string debugMessage = string.Format("ELMid.Open Fail:", "") + message;
+                string debugMessage = "ELMid.Open Fail:" + message;
 
                 Logger.WriteDebug(debugMessage);
-                Logger.WriteDebug(_CommSetting.ToString());
+                Logger.WriteDebug(_commSetting.ToString());
             }
 
             return result;
@@ -334,7 +334,7 @@ namespace EcrDataCtrl.Communication
                     {
                         // ELMID通信結果
                         Job.Job job;
-                        ELMidResult elmidTranslatResult;
+                        ELMidResult elmidTranslateResult;
                         Job.JobResult jobResult;
 
                         string datFilePath;
@@ -383,15 +383,15 @@ namespace EcrDataCtrl.Communication
                                 // ELMID通信
                                 if (string.IsNullOrEmpty(fdsFilePath))
                                 {
-                                    elmidTranslatResult = ELMid.Translate(commandString, datFilePath);
+                                    elmidTranslateResult = ELMid.Translate(commandString, datFilePath);
                                 }
                                 else
                                 {
-                                    elmidTranslatResult = ELMid.TranslateExt(commandString, fdsFilePath, datFilePath);
+                                    elmidTranslateResult = ELMid.TranslateExt(commandString, fdsFilePath, datFilePath);
                                 }
 
 
-                                if (elmidTranslatResult == ELMidResult.NORMAL)
+                                if (elmidTranslateResult == ELMidResult.NORMAL)
                                 {
                                     outputFormMessage(RemoteCommTextCode.ELMid_Translate_Normal);
                                     
@@ -434,7 +434,7 @@ namespace EcrDataCtrl.Communication
                                         string errString = postTranslateProcResultError.errString;
                                         outputFormMessage(errString);
 
-                                        // Loggser
+                                        // Logger
                                         Logger.WriteDebug("job.postTranslateProc() Error");
                                         Logger.WriteDebug(postTranslateProcResultError.errStringForDeveloper);
                                     }
@@ -452,15 +452,15 @@ namespace EcrDataCtrl.Communication
                                         // メッセージ表示
                                         outputFormMessage(RemoteCommTextCode.ELMid_Translate_Error);
 
-                                        string message2 = string.Format("ERROR CODE= {0:D}", (int)elmidTranslatResult);
+                                        string message2 = string.Format("ERROR CODE= {0:D}", (int)elmidTranslateResult);
                                         outputFormMessage(message2);
 
-                                        message2 = ELMid.SetErrorMessage(elmidTranslatResult);
+                                        message2 = ELMid.GetErrorMessage(elmidTranslateResult);
                                         outputFormMessage(message2);
 
                                         // JOB結果エラー設定
                                         EcrError commProcError = new EcrError();
-                                        commProcError.setError(EcrError.ErrorSource.communication, (int)elmidTranslatResult, message2);
+                                        commProcError.setError(EcrError.ErrorSource.communication, (int)elmidTranslateResult, message2);
                                         jobResult.setCommProcError(commProcError);
                                         _result = Job.JobResult.Result.resultError;
 
@@ -494,7 +494,7 @@ namespace EcrDataCtrl.Communication
                                 }
 
                                 // Logger 
-                                string debugMessage = string.Format("ELMid.Translate Exception:", "") + message;
+                                string debugMessage = "ELMid.Translate Exception:" + message;
                                 Logger.WriteDebug(debugMessage);
                                 Logger.WriteDebug(job.ToString());
 
@@ -529,7 +529,7 @@ namespace EcrDataCtrl.Communication
                     // cancel the dialog closes itself. Invoke exceptions are logged and swallowed.
                     if ((_form.Modal == true) && (_bCancelFormNotify == false))
                     {
-                        if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
+                        if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
                         {
                             // キャンセルフォームが終了したことの通知
                             CancelForm f = _form as CancelForm;
@@ -635,7 +635,7 @@ namespace EcrDataCtrl.Communication
                         // 通信開始をForm**に通知
                         if ((_form.Modal == true) && (_bCancelFormNotify == false))
                         {
-                            if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
+                            if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
                             {
                                 CancelForm f = _form as CancelForm;
                                 if (f != null)
@@ -681,7 +681,7 @@ namespace EcrDataCtrl.Communication
                         // 通信終了をForm**に通知
                         if ((_form.Modal == true) && (_bCancelFormNotify == false))
                         {
-                            if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
+                            if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
                             {
                                 // キャンセルフォームが終了したことの通知
                                 CancelForm f = _form as CancelForm;
@@ -746,7 +746,7 @@ namespace EcrDataCtrl.Communication
                     // 通信終了をForm**に通知
                     if ((_form.Modal == true) && (_bCancelFormNotify == false))
                     {
-                        if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
+                        if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
                         {
                             // キャンセルフォームが終了したことの通知
                             CancelForm f = _form as CancelForm;
@@ -817,13 +817,13 @@ namespace EcrDataCtrl.Communication
             }
 
             //  フォーム処理
-            if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
+            if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.CancelOnly)
             {
                 CancelForm f = new CancelForm();
                 // 通信フォームのオープン前の処理
                 f.notify_openCommunication();
                 NotifyJobCommunicationDelegate d = new NotifyJobCommunicationDelegate(notify_cancelCommunication);
-                f.setDeligate(d);
+                f.setDelegate(d);
                 _form = f;
             }
             else
@@ -833,7 +833,7 @@ namespace EcrDataCtrl.Communication
                 // 通信フォームのオープン前の処理
                 f.notify_openCommunication();
                 NotifyJobCommunicationDelegate d = new NotifyJobCommunicationDelegate(notify_cancelCommunication);
-                f.setDeligate(d);
+                f.setDelegate(d);
                 _form = f;
             }
 
@@ -850,7 +850,7 @@ namespace EcrDataCtrl.Communication
                 ret = _form.ShowDialog();
 
                 // フォーム側で、強制終了が指定された
-                if ((ret == DialogResult.Cancel))
+                if (ret == DialogResult.Cancel)
                 {
                     // Cancel becomes the overall result only when the cancel came through
                     // notify_cancelCommunication; a Cancel DialogResult by any other route keeps
@@ -875,7 +875,7 @@ namespace EcrDataCtrl.Communication
             bool value = true;
 
             // 通信設定データなし
-            if (_CommSetting == null)
+            if (_commSetting == null)
             {
                 value = false;
             }
@@ -885,7 +885,7 @@ namespace EcrDataCtrl.Communication
             }
             else
             {
-                value = _CommSetting.isValid();
+                value = _commSetting.isValid();
                 if (value)
                 {
                     value = _jobConstruction.isValidJob();
@@ -937,17 +937,17 @@ namespace EcrDataCtrl.Communication
             textCodeDic.Add(RemoteCommTextCode.ELMid_Translate_Normal, TextCode_ELMid_Translate_Normal);
 
             textCodeDic.Add(RemoteCommTextCode.ELMid_Init_Error, TextCode_ELMid_Init_Error);
-            textCodeDic.Add(RemoteCommTextCode.ELMid_Init_Exception, TextCode_ELMid_Init_Exceprion);
+            textCodeDic.Add(RemoteCommTextCode.ELMid_Init_Exception, TextCode_ELMid_Init_Exception);
 
             textCodeDic.Add(RemoteCommTextCode.ELMid_OpenUsb_Error, TextCode_ELMid_OpenUsb_Error);
-            textCodeDic.Add(RemoteCommTextCode.ELMid_OpenUsb_Exception, TextCode_ELMid_OpenUsb_Exceprion);
+            textCodeDic.Add(RemoteCommTextCode.ELMid_OpenUsb_Exception, TextCode_ELMid_OpenUsb_Exception);
             textCodeDic.Add(RemoteCommTextCode.ELMid_Open_Error, TextCode_ELMid_Open_Error);
-            textCodeDic.Add(RemoteCommTextCode.ELMid_Open_Exception, TextCode_ELMid_Open_Exceprion);
+            textCodeDic.Add(RemoteCommTextCode.ELMid_Open_Exception, TextCode_ELMid_Open_Exception);
 
             textCodeDic.Add(RemoteCommTextCode.ELMid_Translate_Error, TextCode_ELMid_Translate_Error);
-            textCodeDic.Add(RemoteCommTextCode.ELMid_Translate_Exception, TextCode_ELMid_Translate_Exceprion);
+            textCodeDic.Add(RemoteCommTextCode.ELMid_Translate_Exception, TextCode_ELMid_Translate_Exception);
             textCodeDic.Add(RemoteCommTextCode.ELMid_Close_Error, TextCode_ELMid_Close_Error);
-            textCodeDic.Add(RemoteCommTextCode.ELMid_Close_Exception, TextCode_ELMid_Close_Exceprion);
+            textCodeDic.Add(RemoteCommTextCode.ELMid_Close_Exception, TextCode_ELMid_Close_Exception);
 
             textCodeDic.Add(RemoteCommTextCode.EcrFile_Error, TextCode_EcrFile_Error);
 
@@ -973,7 +973,7 @@ namespace EcrDataCtrl.Communication
             {
                 try
                 {
-                    if (_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage)
+                    if (_commSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage)
                     {
                         CommResultForm f = _form as CommResultForm;
                         _form.Invoke(new NotifyOutputMessageDelegate(f.notify_outputCommMsgBoard), textCodeDic[commTextCode]);
@@ -988,7 +988,7 @@ namespace EcrDataCtrl.Communication
         // 通信結果フォーム通信メッセージの出力
         private void outputFormMessage(string message)
         {
-            if ((_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage) && (_form.Modal == true))
+            if ((_commSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage) && (_form.Modal == true))
             {
                 try
                 {
@@ -1004,7 +1004,7 @@ namespace EcrDataCtrl.Communication
         // ecr文字列(packet文字列)表示用
         private void outputEcrPacketMessage(string message)
         {
-            if ((_CommSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage) && (_form.Modal == true))
+            if ((_commSetting.cancelFormType == CommunicationSetting.CancelFormType.WithDispMessage) && (_form.Modal == true))
             {
                 try
                 {
