@@ -348,14 +348,14 @@ namespace EcrDataCtrl.Communication
                             string commandString = job.getCommandString();
 
                             // Job結果クラス
-                            jobResult = job._jobReult;
+                            jobResult = job._jobResult;
 
                             // ECRファイルの作成
                             EcrError translateEcrFileError = job.getTranslateEcrFile(out datFilePath, out fdsFilePath);
                             if (translateEcrFileError.isError())
                             {
                                 // JOB結果エラー設定
-                                job._jobReult.setCommProcError(translateEcrFileError);
+                                job._jobResult.setCommProcError(translateEcrFileError);
 
                                 // [ECRFILE I/O 作成エラー時]
                                 // メッセージ表示
@@ -518,7 +518,7 @@ namespace EcrDataCtrl.Communication
                     // An outer exception is always recorded on job 0, whichever job was running;
                     // with an empty list this getJob(0) call sits inside the finally path.
                     Job.Job job = _jobConstruction.getJob(0);
-                    job._jobReult.setCommProcError(commProcError);
+                    job._jobResult.setCommProcError(commProcError);
                 }
             }
             finally
@@ -660,7 +660,7 @@ namespace EcrDataCtrl.Communication
                     {
                         // 強制終了
                         Job.Job job = _jobConstruction.getJob(0);
-                        job._jobReult.setUserCancel();
+                        job._jobResult.setUserCancel();
                     }
 
 
@@ -671,7 +671,7 @@ namespace EcrDataCtrl.Communication
                 else
                 {
                     Job.Job job = _jobConstruction.getJob(0);
-                    job._jobReult.setCommProcError(commProcError);
+                    job._jobResult.setCommProcError(commProcError);
 
 
 
@@ -737,7 +737,7 @@ namespace EcrDataCtrl.Communication
             else
             {
                 Job.Job job = _jobConstruction.getJob(0);
-                job._jobReult.setCommProcError(commProcError);
+                job._jobResult.setCommProcError(commProcError);
 
 
                 try

@@ -11,7 +11,7 @@ namespace EcrDataCtrl.Job
     {
         public AllRamDownloadCommand()
         {
-            jobNo = 64;
+            jobNo = JobNo.ALLRAM_DOWNLOAD;
         }
 
         public override void changedDefaultFolder(string folder)

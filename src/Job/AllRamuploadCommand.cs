@@ -11,7 +11,7 @@ namespace EcrDataCtrl.Job
         public AllRamuploadCommand()
         {
             // The job number identifies this upload kind to the job runner.
-            this.jobNo = 80;
+            this.jobNo = JobNo.ALLRAM_UPLOAD;
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace EcrDataCtrl.Job {
             get { return _xmlFileConvTempDatPath; }
         }
         public DownloadFileCommand() {
-            jobNo = 16;
+            jobNo = JobNo.DOWNLOAD;
             jobSelect = AuxiliaryDownload.Auxiliary.without_clear;
             _fileType = FileType.Unknown;
         }
@@ -121,7 +121,7 @@ namespace EcrDataCtrl.Job {
                 result.setSuccess();
             } else if (this._fileType == FileType.xml_file) {
                 if (string.IsNullOrEmpty(this.xmlFilePath)) {
-                    result.setError(EcrError.ErrorSource.other, 102);
+                    result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_FILENAME_INVALID);
                     return result;
                 }
                 out_datFilePath = xmlFileConvTempDatPath;
@@ -129,7 +129,7 @@ namespace EcrDataCtrl.Job {
             } else {
                 // Reached when setIoFilePath was never called, or when only an fds path was ever
                 // given.
-                result.setError(EcrError.ErrorSource.other, 302, "getTranslateEcrFile():_fileType error");
+                result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_COMMAND_INTERNAL_ERROR, "getTranslateEcrFile():_fileType error");
                 return result;
             }
             return result;

@@ -14,7 +14,7 @@ namespace EcrDataCtrl.Job
         public EchobackCommand() : base()
         {
             // 147 is the job number this command passes to the base class.
-            jobNo = 147;
+            jobNo = JobNo.ECHO_BACK;
         }
 
         #region 設定
@@ -83,7 +83,7 @@ namespace EcrDataCtrl.Job
             }
             catch (System.Exception ex)
             {
-                result.setError(EcrError.ErrorSource.other, 301, "getTranslateEcrFile:Exception:" + ex.ToString());
+                result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION, "getTranslateEcrFile:Exception:" + ex.ToString());
             }
 
             return result;
@@ -108,7 +108,7 @@ namespace EcrDataCtrl.Job
             catch (System.Exception ex)
             {
                 // No usable I/O path (e.g. none set): the job fails before anything is sent.
-                result.setError(EcrError.ErrorSource.other, 301, "prevTranslateProc:Exception:" + ex.ToString());
+                result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION, "prevTranslateProc:Exception:" + ex.ToString());
                 return result;
             }
 
@@ -194,12 +194,12 @@ namespace EcrDataCtrl.Job
                     string message = string.Format("Exception:IOFileName={0}", IOFileName);
                     message += System.Environment.NewLine;
                     message += ex.ToString();
-                    result.setError(EcrError.ErrorSource.other, 301, message);
+                    result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION, message);
                 }
             }
             else
             {
-                result.setError(EcrError.ErrorSource.other, 201);
+                result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_COMM_OUTPUT_FILE_NOT_EXIST);
             }
 
             return result;

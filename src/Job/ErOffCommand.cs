@@ -5,7 +5,7 @@ namespace EcrDataCtrl.Job {
 		/// </summary>
 		public ErOffCommand() {
 			// ジョブ番号をセットする
-			jobNo = 0x91;
+			jobNo = JobNo.ER_OFF;
 		}
 
 

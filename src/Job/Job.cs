@@ -21,12 +21,12 @@ namespace EcrDataCtrl.Job
         /// <summary>
         /// JOb結果格納クラス
         /// </summary>
-        internal JobResult _jobReult;
+        internal JobResult _jobResult;
 
         internal Job(JobCommand jCommand)
         {
             _jobCommand = jCommand;
-            _jobReult = new JobResult();
+            _jobResult = new JobResult();
         }
 
         public override string ToString()
@@ -34,7 +34,7 @@ namespace EcrDataCtrl.Job
             var buf = new StringBuilder();
             buf.Append(_jobCommand.ToString());
             buf.AppendLine();
-            buf.Append(_jobReult.ToString());
+            buf.Append(_jobResult.ToString());
             return buf.ToString();
         }
 
@@ -42,7 +42,7 @@ namespace EcrDataCtrl.Job
         {
             get
             {
-                return _jobReult;
+                return _jobResult;
             }
         }
 
@@ -98,7 +98,7 @@ namespace EcrDataCtrl.Job
                 }
                 catch (Exception ex)
                 {
-                    getTransFileRes.setError(EcrError.ErrorSource.other, 301,"getTranslateEcrFile:Exception");
+                    getTransFileRes.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION,"getTranslateEcrFile:Exception");
                     Logger.WriteDebug(ex.ToString());
                     // On an exception the out paths stay empty and error 301 is returned.
                     return getTransFileRes;

@@ -19,7 +19,7 @@ namespace EcrDataCtrl.Job {
 		internal const int paramMax = 5;
 
 		// コードで使う定数
-		internal const byte AUXILIARY_DEFAULT_CODE = (byte)0x00;
+		internal const byte AUXILIARY_DEFAULT_CODE = 0x00;
 
 		#region プロトコル定数
 		// ファイルダウンロード時の
@@ -81,15 +81,15 @@ namespace EcrDataCtrl.Job {
 
 			build.Append(string.Format("_jobNo={0:X2}", _jobNo)); build.AppendLine();
 			build.Append(string.Format("_auxiliaryCode={0:X}", _auxiliaryCode)); build.AppendLine();
-			build.Append(string.Format("_commnadText=")+ _commnadText); build.AppendLine();
+			build.Append("_commnadText=" + _commnadText); build.AppendLine();
 			build.Append(string.Format("_bDirtycommnadText={0}", _bDirtycommnadText.ToString())); build.AppendLine();
-			build.Append(string.Format("_parameter[0]=") + _parameter[0]); build.AppendLine();
-			build.Append(string.Format("_parameter[1]=") + _parameter[1]); build.AppendLine();
-			build.Append(string.Format("_parameter[2]=") + _parameter[2]); build.AppendLine();
-			build.Append(string.Format("_parameter[3]=") + _parameter[3]); build.AppendLine();
-			build.Append(string.Format("_parameter[4]=") + _parameter[4]); build.AppendLine();
-			build.Append(string.Format("_tempPath=") + _tempPath ); build.AppendLine();
-			build.Append(string.Format("_ioFileFullPath=") + _ioFileFullPath ); build.AppendLine();
+			build.Append("_parameter[0]=" + _parameter[0]); build.AppendLine();
+			build.Append("_parameter[1]=" + _parameter[1]); build.AppendLine();
+			build.Append("_parameter[2]=" + _parameter[2]); build.AppendLine();
+			build.Append("_parameter[3]=" + _parameter[3]); build.AppendLine();
+			build.Append("_parameter[4]=" + _parameter[4]); build.AppendLine();
+			build.Append("_tempPath=" + _tempPath ); build.AppendLine();
+			build.Append("_ioFileFullPath=" + _ioFileFullPath ); build.AppendLine();
 		
 			return build.ToString();
 		}
@@ -119,7 +119,7 @@ namespace EcrDataCtrl.Job {
 				result.setSuccess();
 
 			} catch ( Exception ex ) {
-				result.setError(EcrError.ErrorSource.other, 301, "getTranslateEcrFile:Exception:"+ex.ToString());
+				result.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION, "getTranslateEcrFile:Exception:"+ex.ToString());
 			}
 
 			return result;

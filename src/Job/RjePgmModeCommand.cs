@@ -4,7 +4,7 @@ namespace EcrDataCtrl.Job {
     public class RjePgmModeCommand : JobCommand {
         RjePgmMode.ModeSelect _modeSelect;
         public RjePgmModeCommand() {
-            jobNo = 49;
+            jobNo = JobNo.RJE_PGMMODE;
             _modeSelect = RjePgmMode.ModeSelect.vmp1_clear;
         }
         public RjePgmMode.ModeSelect modeSelect {

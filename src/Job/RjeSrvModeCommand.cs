@@ -27,7 +27,7 @@ namespace EcrDataCtrl.Job {
         /// Parameter 0 is the mode number as four digits, here 0971.
         /// </summary>
         public RjeSrvModeCommand() {
-            jobNo = 48;
+            jobNo = JobNo.RJE_SRVMODE;
             // D4 zero-pads to four digits; numbers above 9999 would print wider.
             var modeNo = string.Format("{0:D4}", RJE_SRV_MODE);
             setParam(0, modeNo);

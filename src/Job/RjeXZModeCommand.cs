@@ -64,7 +64,7 @@ namespace EcrDataCtrl.Job
             this._range = new string[2];
             this._range[0] = "";
             this._range[1] = "";
-            this.jobNo = 50;
+            this.jobNo = JobNo.RJE_XZMODE;
 
             this.Compulsive = false;
             this.modeSelect = ModeSelect.x1;
@@ -81,7 +81,7 @@ namespace EcrDataCtrl.Job
             bool ret = false;
 
             this._xzJobNo = xzJobNo;
-            conbineXzJobNo();
+            combineXzJobNo();
 
             ret = true;
 
@@ -127,8 +127,8 @@ namespace EcrDataCtrl.Job
 
                 // Both derived values are rebuilt here, so parameter 0 and the auxiliary code
                 // always follow the latest mode.
-                conbineXzJobNo();
-                conbineAuxiliary();
+                combineXzJobNo();
+                combineAuxiliary();
 
             }
         }
@@ -136,7 +136,7 @@ namespace EcrDataCtrl.Job
         /// <summary>
         /// 補助コード
         /// </summary>
-        private void conbineAuxiliary()
+        private void combineAuxiliary()
         {
             // Auxiliary code is the two decimal digits joined, e.g. high 2 and low 1 give "21",
             // parsed as byte 21.
@@ -146,7 +146,7 @@ namespace EcrDataCtrl.Job
         /// <summary>
         /// X/Zパラメータに設定
         /// </summary>
-        private void conbineXzJobNo()
+        private void combineXzJobNo()
         {
             // Parameter 0 is four hex digits, high byte first, e.g. high 2 and job 5 give "0205".
             string wk = string.Format("{0:X2}", _xzJobHigh) + string.Format("{0:X2}", _xzJobNo);
@@ -191,7 +191,7 @@ namespace EcrDataCtrl.Job
                     this._auxiliaryHigh = 3;
                 }
             }
-            conbineAuxiliary();
+            combineAuxiliary();
 
             return ret;
         }
@@ -262,14 +262,14 @@ namespace EcrDataCtrl.Job
             set
             {
                 _bCompulsive = value;
-                // The compulsive flag switches the job number between 50 and 0x3f.
+                // The compulsive flag switches the job number between RJE_XZMODE and RJE_XZMODE_COMPULSIVE.
                 if (!this._bCompulsive)
                 {
-                    jobNo = 50;
+                    jobNo = JobNo.RJE_XZMODE;
                 }
                 else
                 {
-                    jobNo = 0x3f;
+                    jobNo = JobNo.RJE_XZMODE_COMPULSIVE;
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace EcrDataCtrl.Job
         {
             // The job number selects the operation on the register side, and the constructor
             // starts with log data as the default selection.
-            this.jobNo = 112;
+            this.jobNo = JobNo.UPLOAD_OF_SDDATA;
             this.fileSelect = AuxiliarySddata.Auxiliary.t_log_data;
         }
 

@@ -15,7 +15,7 @@ namespace EcrDataCtrl.Job
 
         public StatusInquiryCommand()
         {
-            this.jobNo = 153;
+            this.jobNo = JobNo.STATUS_INQUIRY;
    
         }
 
@@ -83,13 +83,13 @@ namespace EcrDataCtrl.Job
                     string argString = string.Format("Exception:IOFileName={0}", file_name);
                     argString += System.Environment.NewLine;
                     argString += ex.ToString();
-                    err.setError(EcrError.ErrorSource.other, 301, argString);
+                    err.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_INTERNAL_EXCEPTION, argString);
                     return err;
                 }
             }
             else
             {
-                err.setError(EcrError.ErrorSource.other, 201);
+                err.setError(EcrError.ErrorSource.other, DEF_ECR_ERROR.ERR_OTHER_COMM_OUTPUT_FILE_NOT_EXIST);
             }
 
             return err;

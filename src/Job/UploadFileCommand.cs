@@ -80,7 +80,7 @@ namespace EcrDataCtrl.Job
         public UploadFileCommand()
         {
             // Command code 0x20 (32 decimal) identifies this upload job to the base class.
-            jobNo = 0x20;
+            jobNo = JobNo.UPLOAD;
 
             // This goes through the property setter so that auxiliaryCode is set along with
             // _auxiliary. Assigning the field directly would leave the code unset.

@@ -25,7 +25,7 @@ namespace EcrDataCtrl.Job
         {
             // jobNo identifies this command type to the job layer; changing it changes which job
             // is run.
-            jobNo = 32;
+            jobNo = JobNo.UPLOAD;
         }
 
         #endregion
