@@ -70,7 +70,7 @@ namespace EcrDataCtrl.SDCard
                     {
                         string path = Path.GetFileName(subUserFolderPath[i]);
                         // 文字数チェック (8文字を超えていたら駄目)
-                        if (path.Length > 8)
+                        if (path.Length > SDCardConstants.MAX_FOLDER_NAME_LENGTH)
                         {
                             Logger.WriteDebug("getUserFolderList() 除外フォルダ(長さ)：" + path);
                             continue;
@@ -133,7 +133,7 @@ namespace EcrDataCtrl.SDCard
                 // The check is strictly greater than 200, so folder creation is still allowed when
                 // exactly 200 subfolders exist. The count includes every subfolder, including ones
                 // that getUserFolderList would filter out.
-                if (subUserFolderPath.Length > 200)
+                if (subUserFolderPath.Length > SDCardConstants.MAX_USER_FOLDER)
                 {
                     Logger.WriteDebug("isCreateUserFolder() 既にユーザフォルダが200件作成されています");
                     // ユーザフォルダ数がどう見ても超えている
@@ -172,7 +172,7 @@ namespace EcrDataCtrl.SDCard
                 // 0～8文字以内に収まっているかチェック
                 // ※RDは010で"."もちゃんとカウントされている
                 // ※QBは010で"."が次の階層になってるのでカウントされていない
-                if (folderName.Length < 0 || folderName.Length > 8)
+                if (folderName.Length < 0 || folderName.Length > SDCardConstants.MAX_FOLDER_NAME_LENGTH)
                 {
 					Logger.WriteDebug("checkUserFolderNameStr() folderName.Length = " + folderName.Length);
                     return false;
@@ -297,7 +297,6 @@ namespace EcrDataCtrl.SDCard
 
             String fdsDir = Path.GetDirectoryName(datFilePath);
             String fdsFileName = Path.GetFileNameWithoutExtension(datFilePath);
-            String fdsFilePath = datFilePath + ".fds";
 
             try
             {
@@ -314,7 +313,7 @@ namespace EcrDataCtrl.SDCard
                           "FileDataMgr.AppFileToComm()/EcrFormatException ", "datFilePath=",
                           datFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 300, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FILE_TO_COMMDATA, logStr);
                     return;
                 }
                 if (commData == null)
@@ -322,48 +321,47 @@ namespace EcrDataCtrl.SDCard
                     logStr = String.Format("{0}{1}{2}{3}",
                       "FileDataMgr.AppFileToComm()/commData == null ", "datFilePath=",
                       datFilePath, Environment.NewLine);
-                    result.setError(EcrError.ErrorSource.convert, 300, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FILE_TO_COMMDATA, logStr);
                     return;
                 }
                 int datCt = commData.DAT.Count<Dat>();
-                byte fdsMaxDatBlockNo = commData.FDS.MaxBlockNo;
                 byte blockNo;
 
                 // datファイルを出力する
-                String datReadFilePath = "";
+                String datWriteFilePath = "";
                 try
                 {
                     for (int i = 0; i < datCt; ++i)
                     {
                         blockNo = commData.DAT[i].BlockNo;
 
-                        String ex;
+                        String extension;
                         // Block 1 always uses the "sda" extension and every other block uses a
                         // zero-padded three-digit number such as "002". importFile expects exactly
                         // this naming when it reads the files back.
                         if (blockNo == 1)
                         {
-                            ex = "sda";
+                            extension = "sda";
                         }
                         else
                         {
-                            ex = string.Format("{0:D3}", blockNo);
+                            extension = string.Format("{0:D3}", blockNo);
                         }
 
-                        datReadFilePath = Path.Combine(fdsDir, fdsFileName);
-                        datReadFilePath += "." + ex;
+                        datWriteFilePath = Path.Combine(fdsDir, fdsFileName);
+                        datWriteFilePath += "." + extension;
                         // バイトに変換
                         byte[] byteDat = commData.DAT[i].ToBinary();
 
                         try
                         {
-                            bool bSts = FileUtil.writeByteToSDFileFormat(datReadFilePath, byteDat);
+                            bool bSts = FileUtil.writeByteToSDFileFormat(datWriteFilePath, byteDat);
                             if (bSts == false)
                             {
                                 logStr = String.Format("{0}{1}{2}{3}",
                                             "FileUtil.writeByteToFile()/bSts==false ",
-                                            "tempDatFile=", datReadFilePath, Environment.NewLine);
-                                result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                                            "tempDatFile=", datWriteFilePath, Environment.NewLine);
+                                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
                                 return;
                             }
                         }
@@ -371,9 +369,9 @@ namespace EcrDataCtrl.SDCard
                         {
                             logStr = String.Format("{0}{1}{2}{3}",
                                         "FileUtil.writeByteToFile()/Exception ",
-                                        "tempDatFile=", datReadFilePath, Environment.NewLine);
+                                        "tempDatFile=", datWriteFilePath, Environment.NewLine);
                             logStr += exc.ToString();
-                            result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                            result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
                             return;
                         }
                     }
@@ -382,22 +380,22 @@ namespace EcrDataCtrl.SDCard
                 {
                     logStr = String.Format("{0}{1}{2}{3}",
                                 "Dat/Exception()/Exception ",
-                                "tempDatFile=", datReadFilePath, Environment.NewLine);
+                                "tempDatFile=", datWriteFilePath, Environment.NewLine);
                     logStr += exc.ToString();
                     // A failure in this outer dat loop records error 401 and returns, so the FDS
                     // is not written and its success cannot overwrite the error.
-                    result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
                     return;
                 }
 
                 // fdsファイルを出力する
-                String fdsReadFilePath = Path.Combine(fdsDir, fdsFileName);
-                fdsReadFilePath += ".fds";
+                String fdsWriteFilePath = Path.Combine(fdsDir, fdsFileName);
+                fdsWriteFilePath += ".fds";
                 try
                 {
                     // バイトに変換
                     byte[] byteFds = commData.FDS.ToBinary();
-                    bool bSts = FileUtil.writeByteToSDFileFormat(fdsReadFilePath, byteFds);
+                    bool bSts = FileUtil.writeByteToSDFileFormat(fdsWriteFilePath, byteFds);
                     if (bSts)
                     {
                         result.setSuccess();
@@ -406,8 +404,8 @@ namespace EcrDataCtrl.SDCard
                     {
                         logStr = String.Format("{0}{1}{2}{3}",
                                     "FileUtil.writeByteToFile()/bSts==false ",
-                                    "tempFdsFile=", fdsReadFilePath, Environment.NewLine);
-                        result.setError(EcrError.ErrorSource.convert, 400, logStr);
+                                    "tempFdsFile=", fdsWriteFilePath, Environment.NewLine);
+                        result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FDS_SAVE, logStr);
                         return;
                     }
                 }
@@ -415,9 +413,9 @@ namespace EcrDataCtrl.SDCard
                 {
                     logStr = String.Format("{0}{1}{2}{3}",
                                 "FileUtil.writeByteToFile()/Exception ",
-                                "tempFdsFile=", fdsReadFilePath, Environment.NewLine);
+                                "tempFdsFile=", fdsWriteFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 400, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FDS_SAVE, logStr);
                     return;
                 }
             }
@@ -427,7 +425,7 @@ namespace EcrDataCtrl.SDCard
                       "Dat/Exception()/Exception ",
                       Environment.NewLine);
                 logStr += exc.ToString();
-                result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
             }
         }
 
@@ -442,7 +440,6 @@ namespace EcrDataCtrl.SDCard
 
             String fdsDir = Path.GetDirectoryName(datFilePath);
             String fdsFileName = Path.GetFileNameWithoutExtension(datFilePath);
-            String fdsFilePath = datFilePath + ".fds";
             try
             {
                 // 集中型データに変換
@@ -457,7 +454,7 @@ namespace EcrDataCtrl.SDCard
                           "TableDataMgr.ConvAppToComm()/EcrFormatException ", "datFilePath=",
                           datFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 301, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_TABLE_TO_COMMDATA, logStr);
                     return;
                 }
                 if (commData == null)
@@ -465,28 +462,27 @@ namespace EcrDataCtrl.SDCard
                     logStr = String.Format("{0}{1}{2}{3}",
                       "TableDataMgr.ConvAppToComm()/commData == null ", "datFilePath=",
                       datFilePath, Environment.NewLine);
-                    result.setError(EcrError.ErrorSource.convert, 301, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_TABLE_TO_COMMDATA, logStr);
                     return;
                 }
                 int datCt = commData.DAT.Count<Dat>();
-                byte fdsMaxDatBlockNo = commData.FDS.MaxBlockNo;
 
                 // datファイルを出力する
-                String datReadFilePath = "";
+                String datWriteFilePath = "";
                 try
                 {
-                    String ex = "sda";
-                    datReadFilePath = Path.Combine(fdsDir, fdsFileName);
-                    datReadFilePath += "." + ex;
+                    String extension = "sda";
+                    datWriteFilePath = Path.Combine(fdsDir, fdsFileName);
+                    datWriteFilePath += "." + extension;
                     // バイトに変換
                     byte[] byteDat = commData.DAT[0].ToBinary();
-                    bool bSts = FileUtil.writeByteToSDFileFormat(datReadFilePath, byteDat);
+                    bool bSts = FileUtil.writeByteToSDFileFormat(datWriteFilePath, byteDat);
                     if (bSts == false)
                     {
                         logStr = String.Format("{0}{1}{2}{3}",
                                     "FileUtil.writeByteToFile()/bSts==false ",
-                                    "tempDatFile=", datReadFilePath, Environment.NewLine);
-                        result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                                    "tempDatFile=", datWriteFilePath, Environment.NewLine);
+                        result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
                         return;
                     }
                 }
@@ -494,20 +490,20 @@ namespace EcrDataCtrl.SDCard
                 {
                     logStr = String.Format("{0}{1}{2}{3}",
                                 "FileUtil.writeByteToFile()/Exception ",
-                                "tempDatFile=", datReadFilePath, Environment.NewLine);
+                                "tempDatFile=", datWriteFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
                     return;
                 }
 
                 // fdsファイルを出力する
-                String fdsReadFilePath = Path.Combine(fdsDir, fdsFileName);
-                fdsReadFilePath += ".fds";
+                String fdsWriteFilePath = Path.Combine(fdsDir, fdsFileName);
+                fdsWriteFilePath += ".fds";
                 try
                 {
                     // バイトに変換
                     byte[] byteFds = commData.FDS.ToBinary();
-                    bool bSts = FileUtil.writeByteToSDFileFormat(fdsReadFilePath, byteFds);
+                    bool bSts = FileUtil.writeByteToSDFileFormat(fdsWriteFilePath, byteFds);
                     if (bSts)
                     {
                         result.setSuccess();
@@ -516,17 +512,17 @@ namespace EcrDataCtrl.SDCard
                     {
                         logStr = String.Format("{0}{1}{2}{3}",
                                     "FileUtil.writeByteToFile()/bSts==false ",
-                                    "tempFdsFile=", fdsReadFilePath, Environment.NewLine);
-                        result.setError(EcrError.ErrorSource.convert, 400, logStr);
+                                    "tempFdsFile=", fdsWriteFilePath, Environment.NewLine);
+                        result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FDS_SAVE, logStr);
                     }
                 }
                 catch (Exception exc)
                 {
                     logStr = String.Format("{0}{1}{2}{3}",
                                 "FileUtil.writeByteToFile()/Exception ",
-                                "tempFdsFile=", fdsReadFilePath, Environment.NewLine);
+                                "tempFdsFile=", fdsWriteFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 400, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FDS_SAVE, logStr);
                     return;
                 }
             }
@@ -536,7 +532,7 @@ namespace EcrDataCtrl.SDCard
                       "Dat/Exception()/Exception ",
                       Environment.NewLine);
                 logStr += exc.ToString();
-                result.setError(EcrError.ErrorSource.convert, 401, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_DAT_SAVE, logStr);
             }
         }
 
@@ -560,7 +556,7 @@ namespace EcrDataCtrl.SDCard
                 logStr = String.Format("{0}{1}{2}",
                     "Not found FDS file  ",
                     "fdsFilePath=", fdsFilePath);
-                result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                 return null;
             }
             // Import needs both the ".fds" file and the block-1 ".sda" file next to the base path.
@@ -571,7 +567,7 @@ namespace EcrDataCtrl.SDCard
                 logStr = String.Format("{0}{1}{2}",
                     "Not found FDS file  ",
                     "fdsFilePath=", fdsFilePath);
-                result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                 return null;
             }
 
@@ -589,7 +585,7 @@ namespace EcrDataCtrl.SDCard
                         logStr = String.Format("{0}{1}{2}{3}",
                             "FileUtil.readFileToByte()/byteFds = null ",
                             "fdsFilePath=", fdsFilePath, Environment.NewLine);
-                        result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                        result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                         Logger.WriteDebug(logStr);
                         return file;
                     }
@@ -600,7 +596,7 @@ namespace EcrDataCtrl.SDCard
                         "FileUtil.readFileToByte()/Exception ",
                         "fdsFilePath=", fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                     Logger.WriteDebug(logStr);
                     return file;
                 }
@@ -614,7 +610,7 @@ namespace EcrDataCtrl.SDCard
                       "Fds.Create()/EcrFormatException ", "fdsFilePath=",
                       fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 402, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDSBINARY_TO_COMMDATA_CREATE, logStr);
                     return file;
                 }
                 catch (Exception exc)
@@ -623,7 +619,7 @@ namespace EcrDataCtrl.SDCard
                       "Fds.Create()/EcrFormatException ", "fdsFilePath=",
                       fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 402, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDSBINARY_TO_COMMDATA_CREATE, logStr);
                     return file;
                 }
 
@@ -674,7 +670,7 @@ namespace EcrDataCtrl.SDCard
                                 logStr = String.Format("{0}{1}{2}{3}",
                                       "FileUtil.readFileToByte()/byteDat == null ", "datReadFilePath=",
                                       datReadFilePath, Environment.NewLine);
-                                result.setError(EcrError.ErrorSource.convert, 405, logStr);
+                                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DAT_TO_BINARY, logStr);
                                 return file;
                             }
                             try
@@ -689,7 +685,7 @@ namespace EcrDataCtrl.SDCard
                                 logStr += string.Format("record_size={0:D}, blockNo={1:D}{2}",
                                     recordSize, blockNo, Environment.NewLine);
                                 logStr += exc.ToString();
-                                result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                                 return file;
                             }
                             catch (Exception exc)
@@ -700,7 +696,7 @@ namespace EcrDataCtrl.SDCard
                                 logStr += string.Format("record_size={0:D}, blockNo={1:D}{2}",
                                     recordSize, blockNo, Environment.NewLine);
                                 logStr += exc.ToString();
-                                result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                                 return file;
                             }
 
@@ -717,7 +713,7 @@ namespace EcrDataCtrl.SDCard
                             "Dat/Exception ", "datReadFilePath=",
                             datReadFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                     return file;
                 }
 
@@ -746,7 +742,7 @@ namespace EcrDataCtrl.SDCard
                         "datReadFilePath=", datReadFilePath,
                         Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 302, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FILE, logStr);
                     return file;
                 }
                 catch (Exception exc)
@@ -756,7 +752,7 @@ namespace EcrDataCtrl.SDCard
                         "datReadFilePath=", datReadFilePath,
                         Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 302, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_FILE, logStr);
                     return file;
                 }
             }
@@ -766,7 +762,7 @@ namespace EcrDataCtrl.SDCard
                       "datfileToApplicationFile()/Exception ", "datFilePath=", datFilePath,
                       Environment.NewLine);
                 logStr += exc.ToString();
-                result.setError(EcrError.ErrorSource.convert, 500, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DAT_TO_FILE_UNKNOWN, logStr);
             }
             return file;
         }
@@ -791,7 +787,7 @@ namespace EcrDataCtrl.SDCard
                 logStr = String.Format("{0}{1}{2}",
                     "Not found FDS file  ",
                     "fdsFilePath=", fdsFilePath);
-                result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                 return null;
             }
 
@@ -808,7 +804,7 @@ namespace EcrDataCtrl.SDCard
                         logStr = String.Format("{0}{1}{2}{3}",
                             "FileUtil.readFileToByte()/byteFds = null ",
                             "fdsFilePath=", fdsFilePath, Environment.NewLine);
-                        result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                        result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                         Logger.WriteDebug(logStr);
                         return table;
                     }
@@ -819,7 +815,7 @@ namespace EcrDataCtrl.SDCard
                         "FileUtil.readFileToByte()/Exception ",
                         "fdsFilePath=", fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 404, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDS_TO_BINARY, logStr);
                     Logger.WriteDebug(logStr);
                     return table;
                 }
@@ -833,7 +829,7 @@ namespace EcrDataCtrl.SDCard
                       "Fds.Create()/EcrFormatException ", "fdsFilePath=",
                       fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 402, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDSBINARY_TO_COMMDATA_CREATE, logStr);
                     return table;
                 }
                 catch (Exception exc)
@@ -842,7 +838,7 @@ namespace EcrDataCtrl.SDCard
                       "Fds.Create()/EcrFormatException ", "fdsFilePath=",
                       fdsFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 402, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_FDSBINARY_TO_COMMDATA_CREATE, logStr);
                     return table;
                 }
 
@@ -870,7 +866,7 @@ namespace EcrDataCtrl.SDCard
                             logStr = String.Format("{0}{1}{2}{3}",
                                   "FileUtil.readFileToByte()/byteDat == null ", "datReadFilePath=",
                                   datReadFilePath, Environment.NewLine);
-                            result.setError(EcrError.ErrorSource.convert, 405, logStr);
+                            result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DAT_TO_BINARY, logStr);
                             return table;
                         }
                         try
@@ -889,7 +885,7 @@ namespace EcrDataCtrl.SDCard
                             logStr += string.Format("record_size={0:D}, blockNo={1:D}{2}",
                                 recordSize, blockNo, Environment.NewLine);
                             logStr += exc.ToString();
-                            result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                            result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                             return table;
                         }
                         catch (Exception exc)
@@ -900,7 +896,7 @@ namespace EcrDataCtrl.SDCard
                             logStr += string.Format("record_size={0:D}, blockNo={1:D}{2}",
                                 recordSize, blockNo, Environment.NewLine);
                             logStr += exc.ToString();
-                            result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                            result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                             return table;
                         }
                     }
@@ -911,7 +907,7 @@ namespace EcrDataCtrl.SDCard
                             "Dat/Exception ", "datReadFilePath=",
                             datReadFilePath, Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 403, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DATBINARY_TO_COMMDATA_CREATE, logStr);
                     return table;
                 }
 
@@ -934,7 +930,7 @@ namespace EcrDataCtrl.SDCard
                         "datReadFilePath=", datReadFilePath,
                         Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 303, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_TABLE, logStr);
                     return table;
                 }
                 catch (Exception exc)
@@ -944,7 +940,7 @@ namespace EcrDataCtrl.SDCard
                         "datReadFilePath=", datReadFilePath,
                         Environment.NewLine);
                     logStr += exc.ToString();
-                    result.setError(EcrError.ErrorSource.convert, 303, logStr);
+                    result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_COMMDATA_TO_TABLE, logStr);
                     return table;
                 }
             }
@@ -954,7 +950,7 @@ namespace EcrDataCtrl.SDCard
                       "datfileToApplicationTable()/Exception ", "datFilePath=", datFilePath,
                       Environment.NewLine);
                 logStr += exc.ToString();
-                result.setError(EcrError.ErrorSource.convert, 500, logStr);
+                result.setError(EcrError.ErrorSource.convert, DEF_ECR_ERROR.ERR_CONVERT_DAT_TO_TABLE_UNKNOWN, logStr);
             }
             return table;
         }
@@ -1118,7 +1114,7 @@ namespace EcrDataCtrl.SDCard
                     {
                         string path = Path.GetFileName(subUserFolderPath[i]);
                         // 文字数チェック (8文字を超えていたら駄目)
-                        if (path.Length > 8)
+                        if (path.Length > SDCardConstants.MAX_FOLDER_NAME_LENGTH)
                         {
                             Logger.WriteDebug("getUserFolderList() 除外フォルダ(長さ)：" + path);
                             continue;
@@ -1132,10 +1128,9 @@ namespace EcrDataCtrl.SDCard
                         // 当日のフォルダのみ
                         if (path.Length >= 6 && strToday.CompareTo(path.Substring(0, 6)) == 0)
                         {
-                            filePath = subUserFolderPath[i].ToString() + Path.DirectorySeparatorChar;
-                            isExistDept = File.Exists(filePath + "DEPTX1.CSV");
-                            isExistTran = File.Exists(filePath + "TRANSX1.CSV");
-                            File.Exists(filePath + "DEPTX1_TRANSX1.CSV");
+                            filePath = subUserFolderPath[i] + Path.DirectorySeparatorChar;
+                            isExistDept = File.Exists(filePath + SDCardConstants.IMPORT_FILE_DEPTCSV);
+                            isExistTran = File.Exists(filePath + SDCardConstants.IMPORT_FILE_TRANSCSV);
                             if (isExistDept == true)
                             {
                                 if (isExistTran == true)
@@ -1175,7 +1170,7 @@ namespace EcrDataCtrl.SDCard
             {
                 bool isExistDept, isExistTran;
                 // QuickBooksPath is concatenated directly, so it must end with a separator.
-                string filePath = QuickBooksPath + "SRECORD.REC";
+                string filePath = QuickBooksPath + SDCardConstants.IMPORT_FILE_SRECORD;
                 StreamReader cFile;
                 string strTmp;
 
@@ -1188,8 +1183,8 @@ namespace EcrDataCtrl.SDCard
                     strTmp = cFile.ReadToEnd();
                     cFile.Close();
                     filePath = QuickBooksPath + strTmp + Path.DirectorySeparatorChar;
-                    isExistDept = File.Exists(filePath + "DEPTX1.CSV");
-                    isExistTran = File.Exists(filePath + "TRANSX1.CSV");
+                    isExistDept = File.Exists(filePath + SDCardConstants.IMPORT_FILE_DEPTCSV);
+                    isExistTran = File.Exists(filePath + SDCardConstants.IMPORT_FILE_TRANSCSV);
                     if (isExistDept == true)
                     {
                         if (isExistTran == true)
@@ -1209,7 +1204,7 @@ namespace EcrDataCtrl.SDCard
                     {
                         string path = Path.GetFileName(subUserFolderPath[i]);
                         // 文字数チェック (8文字を超えていたら駄目)
-                        if (path.Length > 8)
+                        if (path.Length > SDCardConstants.MAX_FOLDER_NAME_LENGTH)
                         {
                             Logger.WriteDebug("getQuickBooksFolder() 除外フォルダ(長さ)：" + path);
                             continue;
@@ -1234,9 +1229,9 @@ namespace EcrDataCtrl.SDCard
                 // for names that start with a yyMMdd date. If that folder lacks either CSV file,
                 // "" is returned and no older folder is tried.
                 ret.Sort();
-                filePath = ret[ret.Count - 1].ToString() + Path.DirectorySeparatorChar;
-                isExistDept = File.Exists(filePath + "DEPTX1.CSV");
-                isExistTran = File.Exists(filePath + "TRANSX1.CSV");
+                filePath = ret[ret.Count - 1] + Path.DirectorySeparatorChar;
+                isExistDept = File.Exists(filePath + SDCardConstants.IMPORT_FILE_DEPTCSV);
+                isExistTran = File.Exists(filePath + SDCardConstants.IMPORT_FILE_TRANSCSV);
                 if (isExistDept == true)
                 {
                     if (isExistTran == true)
