@@ -914,7 +914,7 @@ namespace EcrDataCtrl
             EcrError ecrError = new EcrError();
             // path is joined to the file name by plain concatenation, so it must already end with
             // a directory separator.
-            SDCard.SDCardUtil.exportFile(target, path + "DEPTDT", ref ecrError);
+            SDCard.SDCardUtil.exportFile(target, path + SDCard.SDCardConstants.EXPORT_FILE_DEPTDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -926,7 +926,7 @@ namespace EcrDataCtrl
         public bool exportSdCardPludt(Format.FILE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportFile(target, path + "PLUDT", ref ecrError);
+            SDCard.SDCardUtil.exportFile(target, path + SDCard.SDCardConstants.EXPORT_FILE_PLUDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -938,7 +938,7 @@ namespace EcrDataCtrl
         public bool exportSdCardClerkdt(Format.FILE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportFile(target, path + "CLKDT", ref ecrError);
+            SDCard.SDCardUtil.exportFile(target, path + SDCard.SDCardConstants.EXPORT_FILE_CLERKDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -950,7 +950,7 @@ namespace EcrDataCtrl
         public bool exportSdCardLogodt(Format.FILE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportFile(target, path + "LOGODT", ref ecrError);
+            SDCard.SDCardUtil.exportFile(target, path + SDCard.SDCardConstants.EXPORT_FILE_LOGODT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -963,7 +963,7 @@ namespace EcrDataCtrl
         public bool exportSdCardTmLog1Tb(Format.TABLE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportTable(target, path + "TMLOG1TB", ref ecrError);
+            SDCard.SDCardUtil.exportTable(target, path + SDCard.SDCardConstants.EXPORT_FILE_TMLOG1TB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -976,7 +976,7 @@ namespace EcrDataCtrl
         public bool exportSdCardTmLog2Tb(Format.TABLE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportTable(target, path + "TMLOG2TB", ref ecrError);
+            SDCard.SDCardUtil.exportTable(target, path + SDCard.SDCardConstants.EXPORT_FILE_TMLOG2TB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -989,7 +989,7 @@ namespace EcrDataCtrl
         public bool exportSdCardTaxTb(Format.TABLE target, string path)
         {
             EcrError ecrError = new EcrError();
-            SDCard.SDCardUtil.exportTable(target, path + "TAXTB", ref ecrError);
+            SDCard.SDCardUtil.exportTable(target, path + SDCard.SDCardConstants.EXPORT_FILE_TAXTB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1002,7 +1002,7 @@ namespace EcrDataCtrl
         public bool importSdCardDeptdt(string path, ref Format.FILE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importFile(path + "DEPTDT", ref ecrError);
+            res = SDCard.SDCardUtil.importFile(path + SDCard.SDCardConstants.EXPORT_FILE_DEPTDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1014,7 +1014,7 @@ namespace EcrDataCtrl
         public bool importSdCardPludt(string path, ref Format.FILE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importFile(path + "PLUDT", ref ecrError);
+            res = SDCard.SDCardUtil.importFile(path + SDCard.SDCardConstants.EXPORT_FILE_PLUDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1026,7 +1026,7 @@ namespace EcrDataCtrl
         public bool importSdCardClerkdt(string path, ref Format.FILE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importFile(path + "CLKDT", ref ecrError);
+            res = SDCard.SDCardUtil.importFile(path + SDCard.SDCardConstants.EXPORT_FILE_CLERKDT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1038,7 +1038,7 @@ namespace EcrDataCtrl
         public bool importSdCardLogodt(string path, ref Format.FILE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importFile(path + "LOGODT", ref ecrError);
+            res = SDCard.SDCardUtil.importFile(path + SDCard.SDCardConstants.EXPORT_FILE_LOGODT, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1050,7 +1050,7 @@ namespace EcrDataCtrl
         public bool importSdCardTmLog1Tb(string path, ref Format.TABLE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importTable(path + "TMLOG1TB", ref ecrError);
+            res = SDCard.SDCardUtil.importTable(path + SDCard.SDCardConstants.EXPORT_FILE_TMLOG1TB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1063,7 +1063,7 @@ namespace EcrDataCtrl
         public bool importSdCardTmLog2Tb(string path, ref Format.TABLE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importTable(path + "TMLOG2TB", ref ecrError);
+            res = SDCard.SDCardUtil.importTable(path + SDCard.SDCardConstants.EXPORT_FILE_TMLOG2TB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1076,7 +1076,7 @@ namespace EcrDataCtrl
         public bool importSdCardTaxTb(string path, ref Format.TABLE res)
         {
             EcrError ecrError = new EcrError();
-            res = SDCard.SDCardUtil.importTable(path + "TAXTB", ref ecrError);
+            res = SDCard.SDCardUtil.importTable(path + SDCard.SDCardConstants.EXPORT_FILE_TAXTB, ref ecrError);
 
             return ecrError.isSuccess();
         }
@@ -1089,7 +1089,7 @@ namespace EcrDataCtrl
         public int importSdCardSales(string path, ref ArrayList DeptTransList)
         {
             // Returns whatever code DeptTransPut gives.
-            return SDCard.SDCardUtil.DeptTransPut(path + "DEPTX1.CSV", path + "TRANSX1.CSV", path + "DEPTX1_TRANSX1.CSV", ref DeptTransList);
+            return SDCard.SDCardUtil.DeptTransPut(path + SDCard.SDCardConstants.IMPORT_FILE_DEPTCSV, path + SDCard.SDCardConstants.IMPORT_FILE_TRANSCSV, path + SDCard.SDCardConstants.IMPORT_FILE_DEPT_TRANSCSV, ref DeptTransList);
         }
 
         /// <summary>
@@ -1100,7 +1100,7 @@ namespace EcrDataCtrl
         /// <returns></returns>
         public string makeUserFolderPath(string drive, string userFolder)
         {
-            return (SDCard.SDCardConstants.getExportPath(drive, userFolder));
+            return SDCard.SDCardConstants.getExportPath(drive, userFolder);
         }
 
         /// <summary>
@@ -1111,7 +1111,7 @@ namespace EcrDataCtrl
         /// <returns></returns>
         public string makeQuickBooksFolderPath(string drive, string userFolder)
         {
-            return (SDCard.SDCardConstants.getQuickBooksPath(drive, userFolder));
+            return SDCard.SDCardConstants.getQuickBooksPath(drive, userFolder);
         }
 
         /// <summary>
@@ -1121,7 +1121,7 @@ namespace EcrDataCtrl
         /// <returns>-1：CSVフォルダ無し 0：channel.csv、5：qtyDt.csv</returns>
         public int getSdcardCsvFileGet(string FileName, ref ArrayList CsvList)
         {
-            return (SDCard.SDCardUtil.CsvFileGet(FileName, ref CsvList));
+            return SDCard.SDCardUtil.CsvFileGet(FileName, ref CsvList);
         }
     }
 }
