@@ -48,10 +48,10 @@ namespace EcrDataCtrl.SDCard {
         /// example, the user folder "A" gives ...\ECRER2X7\A\PROGRAM\.
         /// </summary>
         internal static string getExportPath(string drive, string userFolder) {
-            return getRootPath(drive) + userFolder + SEP + FOLDER_PROGRAM + SEP; ;
+            return getRootPath(drive) + userFolder + SEP + FOLDER_PROGRAM + SEP;
         }
         internal static string getQuickBooksPath(string drive, string userFolder) {
-            return getRootPath(drive) + userFolder + SEP + FOLDER_SALES + SEP; ;
+            return getRootPath(drive) + userFolder + SEP + FOLDER_SALES + SEP;
         }
     }
 }
