@@ -406,9 +406,9 @@ namespace EcrDataCtrl
                 // all other files use the generic converter.
                 switch (file_no)
                 {
-                    case 0x01:
-                    case 0x11:
-                    case 0x51:
+                    case DEF_FILE_NO.DEPARTMENT:
+                    case DEF_FILE_NO.PLU_EAN:
+                    case DEF_FILE_NO.CLERK_PRESET:
                         appFile = ConvFormatUtil.xmlfileToApplicationFile2(file_no, fileXmlPath, ref convertRes);
                         break;
 
