@@ -739,9 +739,9 @@ namespace EcrDataCtrl.Job
                 // Files 0x01, 0x11 and 0x51 use the second XML writer, unless the process name
                 // starts with "COMMTEST", case-insensitive.
                 switch (_file.FileNo) {
-                case 0x01:
-                case 0x11:
-                case 0x51:
+                case DEF_FILE_NO.DEPARTMENT:
+                case DEF_FILE_NO.PLU_EAN:
+                case DEF_FILE_NO.CLERK_PRESET:
                     if (m_name.ToUpper().StartsWith("COMMTEST")) {
                         ConvFormatUtil.applicationFileToXmlSave(_file, xmlFullPath, ref ecrError); // --> .fds ==> .xml
                     } else {
