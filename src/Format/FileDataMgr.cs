@@ -227,9 +227,9 @@ namespace EcrDataCtrl.Format
 
             switch (file_no)
             {
-                case 0x01:
-                case 0x11:
-                case 0x51:
+                case DEF_FILE_NO.DEPARTMENT:
+                case DEF_FILE_NO.PLU_EAN:
+                case DEF_FILE_NO.CLERK_PRESET:
                     if (!processName.ToUpper().StartsWith("COMMTEST"))
                     {
                         useTable2 = true;
