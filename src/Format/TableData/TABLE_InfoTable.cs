@@ -87,35 +87,35 @@ namespace EcrDataCtrl.Format.TableData
         /// </summary>
         static readonly TABLE_Info[] table = 
         {
-            new TABLE_Info(0xC0, "SSR", typeof(T_Ssr))
-            ,new TABLE_Info(0xC1, "Service Paramater", typeof(T_ServiceParameter))
-            ,new TABLE_Info(0xC2, "Manager", typeof(T_Manager))
-            ,new TABLE_Info(0xC4, "Current GT", typeof(T_CurrentGT))
-            ,new TABLE_Info(0xC8, "Current Z Counter", typeof(T_CurrentZCounter))
+            new TABLE_Info(DEF_TABLE_NO.SSR, "SSR", typeof(T_Ssr))
+            ,new TABLE_Info(DEF_TABLE_NO.SERVICE_PARAMATER, "Service Paramater", typeof(T_ServiceParameter))
+            ,new TABLE_Info(DEF_TABLE_NO.MANAGER, "Manager", typeof(T_Manager))
+            ,new TABLE_Info(DEF_TABLE_NO.CURRENT_GT, "Current GT", typeof(T_CurrentGT))
+            ,new TABLE_Info(DEF_TABLE_NO.CURRENT_Z_COUNTER, "Current Z Counter", typeof(T_CurrentZCounter))
 
-            ,new TABLE_Info(0xC9, "Training Clerk", typeof(T_TrainingClerk))
-            ,new TABLE_Info(0xCA, "Training Clerk Text", typeof(T_TrainingClerkText))
-            ,new TABLE_Info(0xD0, "Date/Time", typeof(T_DateTime))
-            ,new TABLE_Info(0xD1, "OPTIONAL", typeof(T_Optional))
+            ,new TABLE_Info(DEF_TABLE_NO.TRAINING_CLERK, "Training Clerk", typeof(T_TrainingClerk))
+            ,new TABLE_Info(DEF_TABLE_NO.TRAINING_CLERK_TEXT, "Training Clerk Text", typeof(T_TrainingClerkText))
+            ,new TABLE_Info(DEF_TABLE_NO.DATE_TIME, "Date/Time", typeof(T_DateTime))
+            ,new TABLE_Info(DEF_TABLE_NO.OPTIONAL, "OPTIONAL", typeof(T_Optional))
 
-            ,new TABLE_Info(0xD6, "Tax", typeof(T_Tax))
-            ,new TABLE_Info(0xD7, "TaxQty", typeof(T_Taxqty))
-            ,new TABLE_Info(0xD8, "Function", typeof(T_Function))
-            ,new TABLE_Info(0xDA, "Scanner Preset", typeof(T_ScannerPreset))
+            ,new TABLE_Info(DEF_TABLE_NO.TAX, "Tax", typeof(T_Tax))
+            ,new TABLE_Info(DEF_TABLE_NO.TAXQTY, "TaxQty", typeof(T_Taxqty))
+            ,new TABLE_Info(DEF_TABLE_NO.FUNCTION, "Function", typeof(T_Function))
+            ,new TABLE_Info(DEF_TABLE_NO.SCANNER_PRESET, "Scanner Preset", typeof(T_ScannerPreset))
 
-            ,new TABLE_Info(0xDB, "Control Unit Preset", typeof(T_ControlUnitPreset))
+            ,new TABLE_Info(DEF_TABLE_NO.CONTROL_UNIT_PRESET, "Control Unit Preset", typeof(T_ControlUnitPreset))
 
-            ,new TABLE_Info(0xDD, "Supervisor Mode", typeof(T_SupervisorMode))
-            ,new TABLE_Info(0xE1, "Currency Symbol", typeof(T_CurrencySymbol))
-            ,new TABLE_Info(0xE8, "NON PLU Format", typeof(T_NonPluFormat))
-            ,new TABLE_Info(0xEA, "VAT ID", typeof(T_VatId))
+            ,new TABLE_Info(DEF_TABLE_NO.SUPERVISOR_MODE, "Supervisor Mode", typeof(T_SupervisorMode))
+            ,new TABLE_Info(DEF_TABLE_NO.CURRENCY_SYMBOL, "Currency Symbol", typeof(T_CurrencySymbol))
+            ,new TABLE_Info(DEF_TABLE_NO.NON_PLU_FORMAT, "NON PLU Format", typeof(T_NonPluFormat))
+            ,new TABLE_Info(DEF_TABLE_NO.VAT_ID, "VAT ID", typeof(T_VatId))
 
-            ,new TABLE_Info(0xEE, "Thermal Logo 1", typeof(T_ThermalLogo1))
-	        ,new TABLE_Info(0xF2, "EFT", typeof(T_Eft))
-	        ,new TABLE_Info(0xF7, "Logical Devices", typeof(T_LogicalDevices))
+            ,new TABLE_Info(DEF_TABLE_NO.THERMAL_LOGO_1, "Thermal Logo 1", typeof(T_ThermalLogo1))
+	        ,new TABLE_Info(DEF_TABLE_NO.EFT, "EFT", typeof(T_Eft))
+	        ,new TABLE_Info(DEF_TABLE_NO.LOGICAL_DEVICES, "Logical Devices", typeof(T_LogicalDevices))
 
-            ,new TABLE_Info(0xFB, "Service Secret", typeof(T_ServiceSecret))
-            ,new TABLE_Info(0xFE, "Version", typeof(T_Version))
+            ,new TABLE_Info(DEF_TABLE_NO.SERVICE_SECRET, "Service Secret", typeof(T_ServiceSecret))
+            ,new TABLE_Info(DEF_TABLE_NO.VERSION, "Version", typeof(T_Version))
         };
 
 
