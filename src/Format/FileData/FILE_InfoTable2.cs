@@ -95,9 +95,9 @@ namespace EcrDataCtrl.Format.FileData
         /// </summary>
         static readonly FILE_Info2[] table =
         {
-            new FILE_Info2( 1,  "Department",   typeof(R_Depatment_2),      R_Depatment_2._field_info_table),
-            new FILE_Info2( 17, "PLU",          typeof(R_PluEan_2),         R_PluEan_2._field_info_table),
-            new FILE_Info2( 81, "Clerk Preset", typeof(R_ClerkPreset_2),    R_ClerkPreset_2._field_info_table),
+            new FILE_Info2(DEF_FILE_NO.DEPARTMENT, "Department",   typeof(R_Depatment_2),      R_Depatment_2._field_info_table),
+            new FILE_Info2(DEF_FILE_NO.PLU_EAN, "PLU",          typeof(R_PluEan_2),         R_PluEan_2._field_info_table),
+            new FILE_Info2(DEF_FILE_NO.CLERK_PRESET, "Clerk Preset", typeof(R_ClerkPreset_2),    R_ClerkPreset_2._field_info_table),
         };
     }
 }
