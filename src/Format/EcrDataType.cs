@@ -331,10 +331,7 @@ namespace EcrDataCtrl.Format
 	/// </summary>
 	public class ECR_P11 : EcrTypeBase<decimal>
 	{
-		/// <summary>
-		/// Parsed on every get, so keep the string all digits with no separators.
-		/// </summary>
-		public static decimal MaxValue { get { return decimal.Parse("9999999999999999999999"); } }
+		public static decimal MaxValue { get { return 9999999999999999999999m; } }
 		public static decimal MinValue { get { return new decimal(0); } }
 
 		public override decimal Value

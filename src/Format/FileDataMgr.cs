@@ -112,7 +112,7 @@ namespace EcrDataCtrl.Format
                     e._RecordIndex = recIdx;
                     // There is only one block in this layout, so any error is always reported
                     // against block 1.
-                    e._BlockNo = byte.Parse("1");
+                    e._BlockNo = 1;
                     e._FileNo = file_no;
                     throw e;
                 }
@@ -121,7 +121,7 @@ namespace EcrDataCtrl.Format
                 recIdx++;
             }
 
-            block._BlockNo = byte.Parse("1");
+            block._BlockNo = 1;
             block._Record = recordLst.ToArray();
             blockLst.Add(block);
             file._Block = blockLst.ToArray();
