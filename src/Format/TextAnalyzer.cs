@@ -53,7 +53,7 @@ namespace EcrDataCtrl.Format
         /// </summary>
         /// <param name="target"></param>
         /// <returns></returns>
-        public static bool IsDecialString(string target)
+        public static bool IsDecimalString(string target)
         {
             // A null target throws here instead of returning false.
             if (target == string.Empty || target.Length == 0)
