@@ -57,7 +57,7 @@ namespace EcrDataCtrl.Communication
         {
         }
 
-        // 通信終了: the button now closes the dialog
+        // 通信終了: from here on the button closes the dialog
         internal void notify_finishedCommunication()
         {
             _finished = true;

@@ -173,8 +173,7 @@ namespace EcrDataCtrl.Communication
         /// </summary>
         public static ELMidResult Translate(string param_packet, string file_path)
         {
-            // Unlike the other wrappers, an exception here falls through to the common return,
-            // which then gives the initial NO_DLL.
+            // An exception is logged and falls through, so the initial NO_DLL is returned.
             Int32 result = (Int32)ELMidResult.NO_DLL;
             try
             {

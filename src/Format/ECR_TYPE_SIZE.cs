@@ -1,5 +1,3 @@
-using System;
-
 namespace EcrDataCtrl.Format {
     public abstract class ECR_TYPE_SIZE {
         public abstract int Size { get; }

@@ -1,5 +1,3 @@
-using System;
-
 namespace EcrDataCtrl.Job {
     public class RjePgmModeCommand : JobCommand {
         RjePgmMode.ModeSelect _modeSelect;

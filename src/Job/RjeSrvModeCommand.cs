@@ -1,5 +1,3 @@
-using System;
-
 namespace EcrDataCtrl.Job {
     public class RjeSrvModeCommand : JobCommand {
         internal const int RJE_SRV_MODE = 971;

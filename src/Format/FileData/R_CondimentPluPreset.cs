@@ -1,5 +1,3 @@
-using System;
-
 namespace EcrDataCtrl.Format.FileData
 {
     /// <summary>コンディメントPLU関連プリセットレコード</summary>

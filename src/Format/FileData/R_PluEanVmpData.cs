@@ -1,5 +1,3 @@
-using System;
-
 namespace EcrDataCtrl.Format.FileData
 {
     /// <summary>VMPファイル1回目のデータ (マークフィールド)</summary>

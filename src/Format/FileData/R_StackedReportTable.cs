@@ -1,4 +1,3 @@
-using System;
 using EcrDataCtrl.Format.FileDataEnum;
 
 namespace EcrDataCtrl.Format.FileData
